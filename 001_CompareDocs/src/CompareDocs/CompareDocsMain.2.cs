@@ -7,7 +7,6 @@ using System.Threading;
 using Microsoft.Win32;
 using Excel = Microsoft.Office.Interop.Excel;
 using Word = Microsoft.Office.Interop.Word;
-using Office = Microsoft.Office.Core;
 using mshtml;
 
 using System.Resources;
@@ -104,8 +103,8 @@ namespace CompareDocs
             this.panel2 = new System.Windows.Forms.Panel();
             this.groupBox_summary = new System.Windows.Forms.GroupBox();
             this.lblSummaryReport = new System.Windows.Forms.Label();
-            this.keyStateCaps = new BravoVo.keyState();
-            this.keyStateNum = new BravoVo.keyState();
+            this.keyStateCaps = new BravoVo.KeyState();
+            this.keyStateNum = new BravoVo.KeyState();
             this.splitter2 = new System.Windows.Forms.Splitter();
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
             this.panel3 = new System.Windows.Forms.Panel();
@@ -761,14 +760,14 @@ namespace CompareDocs
             // 
             this.keyStateCaps.Enabled = true;
             this.keyStateCaps.Interval = 20;
-            this.keyStateCaps.KeyToCheck = BravoVo.keyState.KeyID.CapsLock;
+            this.keyStateCaps.KeyToCheck = BravoVo.KeyState.KeyID.CapsLock;
             this.keyStateCaps.KeyChanged += new BravoVo.KeyChangedEventHandler(this.keyStateCaps_KeyChanged);
             // 
             // keyStateNum
             // 
             this.keyStateNum.Enabled = true;
             this.keyStateNum.Interval = 20;
-            this.keyStateNum.KeyToCheck = BravoVo.keyState.KeyID.NumLock;
+            this.keyStateNum.KeyToCheck = BravoVo.KeyState.KeyID.NumLock;
             this.keyStateNum.KeyChanged += new BravoVo.KeyChangedEventHandler(this.keyStateNum_KeyChanged);
             // 
             // splitter2

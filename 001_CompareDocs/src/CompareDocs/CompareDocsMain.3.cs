@@ -5,8 +5,8 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Text;
 using System.Windows.Forms;
-using KeyState;
 using mshtml;
+using Word = Microsoft.Office.Interop.Word;
 
 
 namespace CompareDocs
@@ -446,6 +446,19 @@ namespace CompareDocs
                 }
             }
             return oIndex;
+        }
+
+        /// <summary>
+        /// Helper method for the replace Symbols function: after the symbol at iIndex[iCounter] was
+        /// replaced, the matches found after it move by iShift characters.
+        /// </summary>
+        private void UpdateArray(ref int[] iIndex, int iCounter, int iShift)
+        {
+            for (int i = 0; i < iIndex.Length; i++)
+            {
+                if (i != iCounter && iIndex[i] > iIndex[iCounter])
+                    iIndex[i] += iShift;
+            }
         }
         #endregion
 

@@ -8,6 +8,7 @@ using Microsoft.Office.Interop;
 using Microsoft.Office.Interop.Word;
 using System.Text;
 using System.Web;
+using EProdManager;
 
 namespace CompareDocs
 {
@@ -178,8 +179,8 @@ namespace CompareDocs
 		private System.Windows.Forms.ToolBarButton tbrbtnToggle;
 		private System.Windows.Forms.ToolBarButton tbrbtnPrint;
 		private System.Windows.Forms.ToolBarButton tbrbtnInfo;
-		private BravoVo.keyState keyStateCaps;
-		private BravoVo.keyState keyStateNum;
+		private BravoVo.KeyState keyStateCaps;
+		private BravoVo.KeyState keyStateNum;
 		public System.Windows.Forms.StatusBarPanel firstPart = new StatusBarPanel();
 		public System.Windows.Forms.StatusBarPanel secondPart = new StatusBarPanel();
 		public System.Windows.Forms.StatusBarPanel panCaps = new StatusBarPanel();

@@ -8,7 +8,6 @@ using Excel = Microsoft.Office.Interop.Excel;
 using Microsoft.Office.Interop.Word;
 using Microsoft.Office.Interop;
 using System.Collections;
-using Microsoft.Vbe.Interop;
 using Word = Microsoft.Office.Interop.Word;
 using AxSHDocVw;
 using SHDocVw;

@@ -3,7 +3,6 @@ using Excel = Microsoft.Office.Interop.Excel;
 using Word = Microsoft.Office.Interop.Word;  
 using System.Threading;
 using System.Runtime.InteropServices;  
-using ColorListBox;
 using FancyColorDialog;
 using System.Windows.Forms;
 using Microsoft.Office.Interop;

@@ -20,6 +20,17 @@ namespace CompareDocs
         }
 
         /// <summary>
+        /// The special folder's path. Under Mono some folders (InternetCache, CommonDesktopDirectory)
+        /// are "", so a folder under the local application data stands in for them, written with a
+        /// backslash like the Windows path so that callers can take its parent.
+        /// </summary>
+        public static string FolderPath(Environment.SpecialFolder folder)
+        {
+            string sPath = Environment.GetFolderPath(folder);
+            return sPath != "" ? sPath : Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\CompareDocs\" + folder;
+        }
+
+        /// <summary>
         /// Method which removes the unwanted spaces between words in a string 
         /// and returns the same
         /// </summary>
@@ -728,7 +739,7 @@ namespace CompareDocs
             // The expiry record is kept encrypted beside the application and copied to two other
             // locations. If the main copy is missing but a copy exists, the method reports
             // corruption instead of asking for a reinstall.
-            string sDistDate = Environment.GetFolderPath(Environment.SpecialFolder.CommonDesktopDirectory);
+            string sDistDate = General.FolderPath(Environment.SpecialFolder.CommonDesktopDirectory);
             sDistDate = sDistDate.Substring(0, sDistDate.LastIndexOf(@"\")) + @"\Temp\ag07cprsa.int";
             string sDrive = "";
             byte[] baEncod = null, baVec = null;

@@ -431,7 +431,7 @@ namespace CompareDocs
 				{
 					// The report goes in the "Temp" folder beside the InternetCache folder. It is
 					// deleted again after sending.
-					strSummaryReport=System.Environment.GetFolderPath(Environment.SpecialFolder.InternetCache);
+					strSummaryReport=General.FolderPath(Environment.SpecialFolder.InternetCache);
 					strSummaryReport=strSummaryReport.Substring(0,strSummaryReport.LastIndexOf("\\"))+"\\Temp\\"+"SummaryReport.txt";
 					if(rd.GenerateSummaryReport(strSummaryReport)==true)
 					{
@@ -605,7 +605,7 @@ namespace CompareDocs
 				{
 					string strextn=rd.ProcessedFilePath[0].ToString();
 					strextn=strextn.Substring(strextn.LastIndexOf('.'));
-					string def = System.Environment.GetFolderPath(Environment.SpecialFolder.InternetCache);
+					string def = General.FolderPath(Environment.SpecialFolder.InternetCache);
 					if (strextn==".htm" || strextn == ".html")
 					{
 						def=def.Substring(0,def.LastIndexOf("\\"))+"\\Temp\\"+"merge.html";

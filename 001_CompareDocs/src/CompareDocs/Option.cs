@@ -1848,7 +1848,7 @@ namespace CompareDocs
 			try
 			{
 				//Set the File location
-				String strFilePath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.InternetCache);
+				String strFilePath = General.FolderPath(System.Environment.SpecialFolder.InternetCache);
 				// Derives the settings folder from the parent of the Internet cache folder. For
 				// example "C:\A\B\Cache" becomes "C:\A\B\Temp\". LoadPreferenceSettings and
 				// btnDeletePreference_Click build the same path.
@@ -3185,7 +3185,7 @@ namespace CompareDocs
 			{
 				btnDeletePreference.Enabled = true;
 			}
-			string strFilePath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.InternetCache);
+			string strFilePath = General.FolderPath(System.Environment.SpecialFolder.InternetCache);
 			strFilePath = strFilePath.Substring(0, strFilePath.LastIndexOf(@"\"))+@"\Temp\";
 
 			//Read the XML document
@@ -3238,7 +3238,7 @@ namespace CompareDocs
 			try
 			{
 				//Set the File location
-				String strFilePath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.InternetCache);
+				String strFilePath = General.FolderPath(System.Environment.SpecialFolder.InternetCache);
 				strFilePath = strFilePath.Substring(0, strFilePath.LastIndexOf(@"\"))+@"\Temp\";
 				string sPreferenceName = Preference;
 

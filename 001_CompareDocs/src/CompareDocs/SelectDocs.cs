@@ -431,7 +431,7 @@ namespace CompareDocs
 					{
 						Path = txtFilePath.Text;
 						BrowsedDoc = this.ofrmMain.axWebBrowser1.LocationURL;
-						sTempSummaryPath = System.Environment.GetFolderPath(Environment.SpecialFolder.InternetCache);
+						sTempSummaryPath = General.FolderPath(Environment.SpecialFolder.InternetCache);
 						// The temp folder is the parent of the InternetCache folder plus "Temp\".
 						// For example "C:\A\B\Cache" gives "C:\A\B\Temp\". WriteXML, LoadHtml and
 						// MergeProcessFiles derive the same folder and must stay in step.
@@ -573,7 +573,7 @@ namespace CompareDocs
 				{
 					int npreFile = -1;
 					string sTempSummaryPath;
-					sTempSummaryPath = System.Environment.GetFolderPath(Environment.SpecialFolder.InternetCache);
+					sTempSummaryPath = General.FolderPath(Environment.SpecialFolder.InternetCache);
 					sTempSummaryPath = sTempSummaryPath.Substring(0,sTempSummaryPath.LastIndexOf("\\"))+"\\Temp\\";
 					System.Xml.XmlTextReader xmlreader = new XmlTextReader(sTempSummaryPath + "Option.xml");
 					// A null resolver means no external resources are fetched while loading the
@@ -640,7 +640,7 @@ namespace CompareDocs
 				string PreviousProcessedFile = this.ofrmMain.browProcessed.LocationURL;
 					
 				string sTempSummaryPath;
-				sTempSummaryPath = System.Environment.GetFolderPath(Environment.SpecialFolder.InternetCache);
+				sTempSummaryPath = General.FolderPath(Environment.SpecialFolder.InternetCache);
 				sTempSummaryPath = sTempSummaryPath.Substring(0,sTempSummaryPath.LastIndexOf("\\"))+"\\Temp\\";
 				System.IO.FileAttributes FileAttribs = System.IO.FileAttributes.ReadOnly;
 				// Word copies alternate between "tempPro" and "tempPro1". The new copy therefore
@@ -776,7 +776,7 @@ namespace CompareDocs
 			else	if(this.lstFileList.Items.Count >1)
 			{
 				string sTempSummaryPath;
-				sTempSummaryPath = System.Environment.GetFolderPath(Environment.SpecialFolder.InternetCache);
+				sTempSummaryPath = General.FolderPath(Environment.SpecialFolder.InternetCache);
 				sTempSummaryPath = sTempSummaryPath.Substring(0,sTempSummaryPath.LastIndexOf("\\"))+"\\Temp\\";
 				System.Text.StringBuilder stBuilder = new System.Text.StringBuilder("");
 				string Head="";
