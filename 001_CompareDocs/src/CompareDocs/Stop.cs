@@ -68,6 +68,16 @@ namespace CompareDocs
 		#endregion
 
 		/// <summary>
+		/// The client area is set again once the window exists: Mono takes the title bar of a window
+		/// without a control box out of the size the designer gave, which hid the Stop button.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			this.ClientSize = new System.Drawing.Size(314, 96);
+		}
+
+		/// <summary>
 		/// Shows the share of the source text done so far, 0 to 100.
 		/// </summary>
 		public void SetProgress(int iPercent)
