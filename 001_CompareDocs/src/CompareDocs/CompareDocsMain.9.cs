@@ -113,17 +113,20 @@ namespace CompareDocs
 		}
 
 		/// <summary>
-		/// The summary caption is cut at the end with "..." when the pane is too narrow for it.
+		/// The summary caption, the label's first line, is cut at the end with "..." when the pane is
+		/// too narrow for it; the counts a comparison puts on the lines below stay.
 		/// </summary>
 		private void lblSummaryReport_SizeChanged(object sender, System.EventArgs e)
 		{
 			if(sSummary == null)
 				return;
+			int iCounts = lblSummaryReport.Text.IndexOf('\n');
+			string sCounts = (iCounts >= 0) ? lblSummaryReport.Text.Substring(iCounts) : "";
 			string sText = sSummary;
 			int iLen = sSummary.Length;
 			while(iLen > 0 && !Fits(lblSummaryReport, sText))
 				sText = sSummary.Substring(0, --iLen) + "...";
-			lblSummaryReport.Text = sText;
+			lblSummaryReport.Text = sText + sCounts;
 		}
 
 		/// <summary>
