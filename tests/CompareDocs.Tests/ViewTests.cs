@@ -74,20 +74,20 @@ namespace CompareDocs.Tests
 				object url = temp + "z.txt", none = null;
 				main.axWebBrowser1.Navigate2(ref url, ref none, ref none, ref none, ref none);
 				main.browProcessed.Navigate2(ref url, ref none, ref none, ref none, ref none);
-				RichTextBox source = Helpers.Field<RichTextBox>(main.axWebBrowser1, "view");
-				RichTextBox processed = Helpers.Field<RichTextBox>(main.browProcessed, "view");
+				Control source = Helpers.Field<Control>(main.axWebBrowser1, "view");
+				Control processed = Helpers.Field<Control>(main.browProcessed, "view");
 				float size = source.Font.Size;
 				ComboBox cbo = F<ComboBox>(main, "cboZoom");
 
 				cbo.Text = " 150 ";
 				Helpers.Call(main, "cboZoom_KeyDown", cbo, new KeyEventArgs(Keys.Enter));
 				Assert.Equal("150%", cbo.Text);
-				Assert.Equal(size * 1.5f, source.SelectionFont.Size, 1);
-				Assert.Equal(size * 1.5f, processed.SelectionFont.Size, 1);
+				Assert.Equal(size * 1.5f, source.Font.Size, 1);
+				Assert.Equal(size * 1.5f, processed.Font.Size, 1);
 
 				cbo.SelectedItem = "50%";
 				Helpers.Call(main, "cboZoom_SelectionChangeCommitted", cbo, EventArgs.Empty);
-				Assert.Equal(size * 0.5f, processed.SelectionFont.Size, 1);
+				Assert.Equal(size * 0.5f, processed.Font.Size, 1);
 
 				foreach (string bad in new[] { "abc", "5000%", "-20%", "7.5%", "5%", "" })
 				{
@@ -97,7 +97,7 @@ namespace CompareDocs.Tests
 					Assert.Equal("50%", cbo.Text);
 					Assert.Contains("10% to 500%", Assert.Single(Helpers.Messages));
 				}
-				Assert.Equal(size * 0.5f, source.SelectionFont.Size, 1);
+				Assert.Equal(size * 0.5f, source.Font.Size, 1);
 			}
 		}
 
