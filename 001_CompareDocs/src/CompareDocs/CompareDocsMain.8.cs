@@ -24,8 +24,16 @@ namespace CompareDocs
 		{
 		}
 
+		/// <summary>
+		/// Tools > Options. The dialog reads and sets this form's option properties through its
+		/// Owner, and its OK writes Option.xml, so nothing is copied back here.
+		/// </summary>
 		private void mnuOption_Click(object sender, System.EventArgs e)
 		{
+			Option objOption = new Option();
+			objOption.Owner = this;
+			objOption.ShowDialog();
+			objOption.Dispose();
 		}
 
 		public bool GenerateSummaryReport(string sPath)

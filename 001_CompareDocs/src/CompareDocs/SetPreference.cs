@@ -99,7 +99,8 @@ namespace CompareDocs
 			this.MinimizeBox = false;
 			this.Name = "SetPreference";
 			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			// Option opens it with ShowDialog() and no owner, so it is centred on the screen like Option.
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Save Preference";
 			this.ResumeLayout(false);
 		}
