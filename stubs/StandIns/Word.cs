@@ -68,6 +68,8 @@ namespace Microsoft.Office.Interop.Word
 		public bool Undo(ref object Times) { return false; }
 		/// <summary>A stand-in document has no tracked revisions.</summary>
 		public void AcceptAllRevisions() { }
+		/// <summary>Prints the document's text to the default printer, as Word's PrintOut with its defaults does.</summary>
+		public void PrintOut() { AxSHDocVw.TextPrinter.Print(Path.GetFileName(FullName), text); }
 
 		public Range Range(ref object Start, ref object End)
 		{

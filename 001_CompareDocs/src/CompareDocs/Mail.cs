@@ -511,7 +511,7 @@ namespace CompareDocs
 		/// Returns true for a blank string, so empty list entries are allowed. Otherwise it
 		/// requires exactly one '@' that is not first, a '.' somewhere after it, no spaces, no '.'
 		/// right beside the '@' and no "..". Remaining characters are checked against ASCII
-		/// letters, digits and '.'.
+		/// letters, digits, '.' and '_'.
 		/// </summary>
 		public static bool ValidateAddress(string str)
 		{
@@ -568,7 +568,7 @@ namespace CompareDocs
 								if(((byte)strpart2[i]<97)||((byte)strpart2[i]>122))
 								{
 									
-									if(strpart2[i]!=cs1 && str[i]!='_')
+									if(strpart2[i]!=cs1 && strpart2[i]!='_')
 										return false;//char part
 								}
 							}
