@@ -311,6 +311,7 @@ namespace CompareDocs
 			iDiffSrcFrom = -1;
 			iDiffProFrom = -1;
 			iKindCount = new int[3];
+			dtNow = DateTime.Now;
 
 			dtMisMatch.Rows.Clear();
 			dtMisMatch.Columns.Clear();
