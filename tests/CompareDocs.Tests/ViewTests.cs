@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -65,29 +64,32 @@ namespace CompareDocs.Tests
 		}
 
 		[Fact]
-		public void TheZoomBoxZoomsBothViewersAndRefusesWhatIsNotAPercentage()
+		public void TheZoomBoxZoomsBothViewersWhateverACompareLeftAnOpenShowsBothAt100AndWrongEntriesAreRefused()
 		{
-			string temp = Helpers.Fresh();
+			Helpers.Fresh();
 			using (CompareDocsMain main = ShownMain())
 			{
-				File.WriteAllText(temp + "z.txt", "zoom me");
-				object url = temp + "z.txt", none = null;
-				main.axWebBrowser1.Navigate2(ref url, ref none, ref none, ref none, ref none);
-				main.browProcessed.Navigate2(ref url, ref none, ref none, ref none, ref none);
-				Control source = Helpers.Field<Control>(main.axWebBrowser1, "view");
-				Control processed = Helpers.Field<Control>(main.browProcessed, "view");
-				float size = source.Font.Size;
+				OpenTests.Open(main, OpenTests.Rtf("zoom me now"), OpenTests.Write("z.txt", "zoom you now"));
+				Func<Control, float> shown = browser => Helpers.Field<Control>(browser, "view").Font.Size;
+				float size = shown(main.axWebBrowser1);
 				ComboBox cbo = F<ComboBox>(main, "cboZoom");
 
 				cbo.Text = " 150 ";
 				Helpers.Call(main, "cboZoom_KeyDown", cbo, new KeyEventArgs(Keys.Enter));
 				Assert.Equal("150%", cbo.Text);
-				Assert.Equal(size * 1.5f, source.Font.Size, 1);
-				Assert.Equal(size * 1.5f, processed.Font.Size, 1);
+				Assert.Equal(size * 1.5f, shown(main.axWebBrowser1), 1);
+				Assert.Equal(size * 1.5f, shown(main.browProcessed), 1);
+
+				// A comparison's progress (PrevPer ends at 100) does not stand for the zoom.
+				Helpers.Call(main, "mnuCompareData_Click", null, EventArgs.Empty);
+				cbo.SelectedItem = "100%";
+				Helpers.Call(main, "cboZoom_SelectionChangeCommitted", cbo, EventArgs.Empty);
+				Assert.Equal(size, shown(main.axWebBrowser1), 1);
+				Assert.Equal(size, shown(main.browProcessed), 1);
 
 				cbo.SelectedItem = "50%";
 				Helpers.Call(main, "cboZoom_SelectionChangeCommitted", cbo, EventArgs.Empty);
-				Assert.Equal(size * 0.5f, processed.Font.Size, 1);
+				Assert.Equal(size * 0.5f, shown(main.browProcessed), 1);
 
 				foreach (string bad in new[] { "abc", "5000%", "-20%", "7.5%", "5%", "" })
 				{
@@ -97,7 +99,13 @@ namespace CompareDocs.Tests
 					Assert.Equal("50%", cbo.Text);
 					Assert.Contains("10% to 500%", Assert.Single(Helpers.Messages));
 				}
-				Assert.Equal(size * 0.5f, source.Font.Size, 1);
+				Assert.Equal(size * 0.5f, shown(main.axWebBrowser1), 1);
+
+				// A new source viewer shows 100%; the kept processed viewer and the box follow it.
+				OpenTests.Open(main, OpenTests.Rtf("zoom me now"), OpenTests.Write("z.html", "<p>zoom you now</p>"));
+				Assert.Equal("100%", cbo.Text);
+				Assert.Equal(size, shown(main.axWebBrowser1), 1);
+				Assert.Equal(size, shown(main.browProcessed), 1);
 			}
 		}
 

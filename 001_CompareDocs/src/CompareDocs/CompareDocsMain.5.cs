@@ -105,7 +105,8 @@ namespace CompareDocs
 
 		#region Enabling commands
 		/// <summary>
-		/// Commands that need both files loaded: Compare, Print File and the zoom box.
+		/// Commands that need both files loaded: Compare, Print File and the zoom box. Newly loaded
+		/// files are both shown at 100%, as a new viewer shows them.
 		/// </summary>
 		public void ActivateControls(bool bStatus)
 		{
@@ -114,6 +115,8 @@ namespace CompareDocs
 			mnuPrint.Enabled = bStatus;
 			tbrbtnPrint.Enabled = bStatus;
 			cboZoom.Enabled = bStatus;
+			if(bStatus)
+				ZoomDocuments("100%");
 		}
 
 		/// <summary>

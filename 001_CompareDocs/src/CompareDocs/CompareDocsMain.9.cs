@@ -15,6 +15,8 @@ namespace CompareDocs
 		/// label resized meanwhile by the new text's layout is still fitted.
 		/// </summary>
 		private Label lblFitting=null;
+		/// <summary>The percentage both viewers are zoomed to; 100% at first.</summary>
+		private int iZoomPer=100;
 
 		#region View
 		private void mnuToolbar_Click(object sender, System.EventArgs e)
@@ -196,8 +198,8 @@ namespace CompareDocs
 		}
 
 		/// <summary>
-		/// Zooms both documents to the percentage sZoom names. Anything else puts the last zoom
-		/// (PrevPer, 100% at first) back in the box and says what is allowed.
+		/// Zooms both documents to the percentage sZoom names. Anything else puts the zoom shown
+		/// (iZoomPer) back in the box and says what is allowed.
 		/// </summary>
 		private void ZoomDocuments(string sZoom)
 		{
@@ -205,14 +207,14 @@ namespace CompareDocs
 			if(iPer == 0)
 			{
 				// The box is restored before the message, whose focus change raises LostFocus.
-				cboZoom.Text = (PrevPer == 0 ? 100 : PrevPer) + "%";
+				cboZoom.Text = iZoomPer + "%";
 				MessageBox.Show("Please enter a zoom percentage from 10% to 500%.", "Zoom", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				return;
 			}
 			cboZoom.Text = iPer + "%";
-			if(iPer == PrevPer)
+			if(iPer == iZoomPer)
 				return;
-			PrevPer = iPer;
+			iZoomPer = iPer;
 			object oZoom = iPer;
 			object oNull = null;
 			axWebBrowser1.ExecWB(SHDocVw.OLECMDID.OLECMDID_OPTICAL_ZOOM, SHDocVw.OLECMDEXECOPT.OLECMDEXECOPT_DONTPROMPTUSER, ref oZoom, ref oNull);
