@@ -75,9 +75,9 @@ namespace BravoVo
     private KeyID m_KeyToCheck=KeyID.CapsLock;
 
     /// <summary>
-    /// Static timer component.
+    /// Timer component of this instance, so each component polls, starts and stops on its own.
     /// </summary>
-    private static System.Timers.Timer m_Timer=new System.Timers.Timer();
+    private System.Timers.Timer m_Timer=new System.Timers.Timer();
 
     /// <summary>
     /// standard class constructor
@@ -227,6 +227,16 @@ namespace BravoVo
         return true;
       else
         return false;
+    }
+
+    /// <summary>
+    /// Releases the timer, so a disposed component no longer polls or raises KeyChanged.
+    /// </summary>
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing)
+        m_Timer.Dispose();
+      base.Dispose(disposing);
     }
   } // END class keyState
 

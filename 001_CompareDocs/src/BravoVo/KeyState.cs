@@ -10,10 +10,9 @@ namespace BravoVo
 	public class keyState : System.ComponentModel.Component
 	{
 		/// <summary>
-		/// Static, so every keyState instance shares one timer. Each constructor adds another
-		/// Elapsed handler, and Enabled on any instance starts or stops it for all of them.
+		/// Each keyState instance has its own timer, so Enabled starts or stops only this one.
 		/// </summary>
-		static System.Timers.Timer m_Timer = new System.Timers.Timer();
+		System.Timers.Timer m_Timer = new System.Timers.Timer();
 
 		//Dependent module import
 		[DllImport("User32.dll", CharSet = CharSet.Auto)]
@@ -51,7 +50,13 @@ namespace BravoVo
 		public int Interval
 		{
 			get { return m_Interval; }
-			set { m_Interval = value; }
+			set 
+			{ 
+				m_Interval = value;
+				// System.Timers.Timer rejects zero or below, so such a value is stored only.
+				if (m_Interval > 0)
+					m_Timer.Interval = m_Interval;
+			}
 		}
 
 		// Enabled
@@ -113,6 +118,16 @@ namespace BravoVo
 				KeyChangedEventArgs e = new KeyChangedEventArgs();
 				this.OnKeyChanged(e);
 			}
+		}
+
+		/// <summary>
+		/// Releases the timer, so a disposed component no longer polls or raises KeyChanged.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				m_Timer.Dispose();
+			base.Dispose(disposing);
 		}
 
 		private bool GetSpecialKey()
