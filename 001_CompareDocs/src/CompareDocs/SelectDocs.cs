@@ -367,6 +367,7 @@ namespace CompareDocs
 			{
 				MessageBox.Show("Please select Processed file","Error",
 					MessageBoxButtons.OK,MessageBoxIcon.Error);
+				this.Cursor = Cursors.Default;
 				return;
 			}
 
@@ -600,7 +601,9 @@ namespace CompareDocs
 					XmlNode xmlnode1 = xmldoc.CreateNode(System.Xml.XmlNodeType.Element ,"File",xmldoc.NamespaceURI);
 					xmlnode1.InnerText = sCurrentFile;
 
-					xmldoc.DocumentElement.ChildNodes.Item(1).AppendChild(xmlnode1);
+					// An empty name (a text or HTML processed file) only removes the previous entry.
+					if(sCurrentFile != "")
+						xmldoc.DocumentElement.ChildNodes.Item(1).AppendChild(xmlnode1);
 					
 					if(this.ofrmMain.axWebBrowser2.LocationURL =="")
 					{
@@ -758,7 +761,12 @@ namespace CompareDocs
 				this.ofrmMain.lblprocessedFile.Text = Pro;
 
 			}
-			catch{}
+			catch
+			{
+				// A processed file that cannot be copied or loaded fails the whole Open: cmdOK_Click
+				// clears both viewers and reports it, instead of going on to "Done".
+				throw;
+			}
 		}
 
 		/// <summary>
@@ -808,17 +816,22 @@ namespace CompareDocs
 					{	
 						System.IO.StreamReader filestream = new System.IO.StreamReader(this.lstFileList.Items[i].ToString());
 						stBuilder.Append(filestream.ReadToEnd() +"\r\n");
-						if(i!=0)
-							stBuilder.Remove(stBuilder.ToString().IndexOf("<HTML>"),(stBuilder.ToString().IndexOf("</HEAD>") - stBuilder.ToString().IndexOf("<HTML>")) + 7);
-						else
-							Head = stBuilder.ToString().Substring(0,stBuilder.ToString().IndexOf("</HEAD>") + 7);
 						filestream.Close();
+						// Each file's head is taken out right after it is read, so the buffer holds
+						// only the head of the file just added; tags may be in either case. The first
+						// file's head is put back at the start below.
+						if(i!=0)
+							stBuilder.Remove(stBuilder.ToString().IndexOf("<HTML>",StringComparison.OrdinalIgnoreCase),(stBuilder.ToString().IndexOf("</HEAD>",StringComparison.OrdinalIgnoreCase) - stBuilder.ToString().IndexOf("<HTML>",StringComparison.OrdinalIgnoreCase)) + 7);
+						else
+						{
+							Head = stBuilder.ToString().Substring(0,stBuilder.ToString().IndexOf("</HEAD>",StringComparison.OrdinalIgnoreCase) + 7);
+							stBuilder.Remove(0,Head.Length);
+						}
 					}
 					stBuilder.Insert(0,Head);
-					// Every closing BODY and HTML tag is removed, then one pair is appended so the
-					// merged file ends with a single close.
-					stBuilder.Replace("</HTML>","");
-					stBuilder.Replace("</BODY>","");
+					// Every closing BODY and HTML tag, in either case, is removed, then one pair is
+					// appended so the merged file ends with a single close.
+					stBuilder = new System.Text.StringBuilder(System.Text.RegularExpressions.Regex.Replace(stBuilder.ToString(),"</(HTML|BODY)>","",System.Text.RegularExpressions.RegexOptions.IgnoreCase));
 					stBuilder.Append("</BODY>");
 					stBuilder.Append("</HTML>");
 					if(System.IO.File.Exists(sTempSummaryPath+"Merge.html"))
