@@ -52,7 +52,7 @@ namespace CompareDocs.Tests
 		{
 			XmlDocument x = new XmlDocument();
 			x.Load(temp + "Option.xml");
-			return (XmlElement)x.SelectSingleNode("//CompareOption/Preference[@Name='" + name + "']");
+			return (XmlElement)x.SelectSingleNode("//CompareOption/Preference[@Name=\"" + name + "\"]");
 		}
 
 		[Fact]
@@ -95,6 +95,7 @@ namespace CompareDocs.Tests
 			Assert.Equal("Off", Pref(temp, "Default").GetAttribute("Status"));
 			Assert.Equal("5", mine["General"]["IngnoreDash"].InnerText);
 			Assert.Equal("me@example.com", mine["Mail"]["From"].InnerText);
+			Assert.NotEqual("pw", mine["Mail"]["MailPassword"].InnerText);	// not in clear text, yet read back below
 			foreach (CompareDocsMain m in new[] { main, Helpers.StartedMain() })	// now and at the next start
 			{
 				Assert.Equal("Mine", m.CurrentPreference);
@@ -148,13 +149,20 @@ namespace CompareDocs.Tests
 			Assert.True(o.Visible);
 			Assert.Equal(2, main.IgnoreNoOfDashes);
 			Assert.Equal(before, File.ReadAllText(temp + "Option.xml"));
+			// Answering Yes but cancelling the new name leaves it open and nothing stored too.
+			Helpers.Answer = DialogResult.Yes;
+			When<SetPreference>(s => F<Button>(s, "cmdCancel").PerformClick());
+			Click(o, "cmdOK_Click");
+			Application.DoEvents();
+			Assert.True(o.Visible);
+			Assert.Equal(before, File.ReadAllText(temp + "Option.xml"));
 
 			// Reset All puts Default back in its reset state, which OK may save.
 			Click(o, "btnReset_Click");
 			F<TextBox>(o, "txtOutgoingMail").Text = "";
 			Click(o, "cmdOK_Click");
 			Assert.True(o.IsDisposed);
-			Assert.Equal(6, Helpers.Messages.Count);
+			Assert.Equal(7, Helpers.Messages.Count);
 			Assert.Equal("On", Pref(temp, "Default").GetAttribute("Status"));
 		}
 
@@ -171,11 +179,12 @@ namespace CompareDocs.Tests
 
 			ignoreCase.Checked = true;
 			F<TextBox>(o, "txtMailFrom").Text = "me@example.com";
-			NameNextPreference("Mine");
+			F<TextBox>(o, "txtPwd").Text = "pw";
+			NameNextPreference("Bob's");
 			Click(o, "btnSavePreference_Click");
-			Assert.Equal("On", Pref(temp, "Mine").GetAttribute("Status"));
+			Assert.Equal("On", Pref(temp, "Bob's").GetAttribute("Status"));
 			Assert.True(delete.Enabled);
-			NameNextPreference("Mine");
+			NameNextPreference("Bob's");
 			Click(o, "btnSavePreference_Click");
 			Assert.Equal("Preference name already exist!", Helpers.Messages[0]);
 
@@ -184,15 +193,16 @@ namespace CompareDocs.Tests
 			Assert.False(ignoreCase.Checked);
 			Assert.Equal("", F<TextBox>(o, "txtMailFrom").Text);
 			Assert.False(delete.Enabled);
-			cbo.SelectedItem = "Mine";
+			cbo.SelectedItem = "Bob's";
 			Click(o, "cboPreference_SelectionChangeCommitted");
 			Assert.True(ignoreCase.Checked);
 			Assert.Equal("me@example.com", F<TextBox>(o, "txtMailFrom").Text);
+			Assert.Equal("pw", F<TextBox>(o, "txtPwd").Text);
 
 			Click(o, "btnDeletePreference_Click");
 			Assert.Equal(new object[] { "Default" }, new System.Collections.ArrayList(cbo.Items).ToArray());
 			Assert.False(ignoreCase.Checked);
-			Assert.Null(Pref(temp, "Mine"));
+			Assert.Null(Pref(temp, "Bob's"));
 			Assert.Equal("On", Pref(temp, "Default").GetAttribute("Status"));
 			Click(o, "cmdOK_Click");
 

@@ -118,7 +118,7 @@ namespace CompareDocs
 			XmlNode mail = pref["Mail"];
 			sMailServer = mail["MailServer"].InnerText;
 			sAcctname = mail["AccountName"].InnerText;
-			sMailPwd = mail["MailPassword"].InnerText;
+			sMailPwd = General.UnprotectPassword(mail["MailPassword"].InnerText);
 			sFrom = mail["From"].InnerText;
 			bBcc = Convert.ToBoolean(mail["Bcc"].InnerText);
 			sSignature = mail["Signature"].InnerText;

@@ -31,6 +31,33 @@ namespace CompareDocs
         }
 
         /// <summary>
+        /// The mail password as Option.xml stores it: encrypted for the current user by the system's
+        /// data protection, in Base64. An empty password stays empty.
+        /// </summary>
+        public static string ProtectPassword(string sPassword)
+        {
+            if (sPassword == "")
+                return "";
+            return Convert.ToBase64String(System.Security.Cryptography.ProtectedData.Protect(Encoding.UTF8.GetBytes(sPassword), null, System.Security.Cryptography.DataProtectionScope.CurrentUser));
+        }
+
+        /// <summary>
+        /// The mail password from its stored form. A value that does not decrypt, an empty one or
+        /// one written before the password was encrypted, is the password as it stands.
+        /// </summary>
+        public static string UnprotectPassword(string sStored)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(System.Security.Cryptography.ProtectedData.Unprotect(Convert.FromBase64String(sStored), null, System.Security.Cryptography.DataProtectionScope.CurrentUser));
+            }
+            catch
+            {
+                return sStored;
+            }
+        }
+
+        /// <summary>
         /// Method which removes the unwanted spaces between words in a string 
         /// and returns the same
         /// </summary>
@@ -564,8 +591,8 @@ namespace CompareDocs
             sStringToFilter = sStringToFilter.Replace(Convert.ToChar(30), Convert.ToChar(45));
             sStringToFilter = sStringToFilter.Replace(Convert.ToChar(8211), Convert.ToChar(45));
             sStringToFilter = sStringToFilter.Replace(Convert.ToChar(8206), ' ');
-            // The form-field code becomes spaces of equal length, 15 characters for 15.
-            sStringToFilter = sStringToFilter.Replace("\x13 FORMCHECKBOX", "               ");
+            // The form-field code becomes spaces of equal length, 14 characters for 14.
+            sStringToFilter = sStringToFilter.Replace("\x13 FORMCHECKBOX", "              ");
             sStringToFilter = sStringToFilter.Replace(Convert.ToChar(14), ' ');
             // Longer mixes of dots and ellipses go first, one space per character, so a shorter
             // pattern cannot consume part of a longer one.

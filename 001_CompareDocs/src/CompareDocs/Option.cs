@@ -1664,7 +1664,10 @@ namespace CompareDocs
 							MessageBoxButtons.YesNo,MessageBoxIcon.Error) == DialogResult.Yes)
 						{
 							btnSavePreference_Click(null,null);
-							this.Close();
+							// The dialog closes only once the settings were saved under the new
+							// name; a cancelled or refused name leaves it open with the changes.
+							if (cboPreference.SelectedItem.ToString() != "Default")
+								this.Close();
 						}
 					}
 					else
@@ -2052,7 +2055,7 @@ namespace CompareDocs
 					subelement_2.InnerText = objMain.AccountName;
 					subelement_7.AppendChild(subelement_2);
 					subelement_2 = xmlDoc.CreateElement("","MailPassword","");
-					subelement_2.InnerText = objMain.MailPwd;
+					subelement_2.InnerText = General.ProtectPassword(objMain.MailPwd);
 					subelement_7.AppendChild(subelement_2);
 					subelement_2 = xmlDoc.CreateElement("","From","");
 					subelement_2.InnerText = objMain.From;
@@ -2886,7 +2889,7 @@ namespace CompareDocs
 				return;
 			}
 			// Blank entries are ignored and a repeated bullet is rejected with a message.
-			if (!this.lstWordBullet.Items.Contains(this.txtWordBullet.Text))
+			if (!this.lstWordBullet.Items.Contains(this.txtWordBullet.Text.Trim()))
 			{
 				this.lstWordBullet.Items.Add(this.txtWordBullet.Text.Trim());
 			}
@@ -3240,7 +3243,9 @@ namespace CompareDocs
 				//Set the File location
 				String strFilePath = General.FolderPath(System.Environment.SpecialFolder.InternetCache);
 				strFilePath = strFilePath.Substring(0, strFilePath.LastIndexOf(@"\"))+@"\Temp\";
-				string sPreferenceName = Preference;
+				// The name goes into the queries below as an XPath string literal. XPath has no
+				// escape character, so concat() joins the parts around any apostrophe.
+				string sPreferenceName = "concat('" + Preference.Replace("'", "',\"'\",'") + "','')";
 
 				//Read the XML document
 				XmlTextReader txtReader = new XmlTextReader(strFilePath + "Option.xml");
@@ -3251,7 +3256,7 @@ namespace CompareDocs
 
 				// General PREFERENCE EXISTING OPTIONS :
 				XmlNodeList nodeOption;
-				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name='"+ sPreferenceName +"']/General");
+				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+ sPreferenceName +"]/General");
 				XmlNode childNode;
 				childNode = nodeOption.Item(0);
 				{
@@ -3411,7 +3416,7 @@ namespace CompareDocs
 					chkIgnorePageNo.Checked = false;
 				}
 
-				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name='"+sPreferenceName+"']/General/CompareWordWith");
+				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+sPreferenceName+"]/General/CompareWordWith");
 				childNode = nodeOption.Item(0);
 				{
 					foreach (XmlNode tmpChild in childNode.ChildNodes)
@@ -3455,7 +3460,7 @@ namespace CompareDocs
 				}
 
 				// Tags PREFERENCE EXISTING OPTIONS :
-				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name='"+ sPreferenceName +"']/Tags");
+				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+ sPreferenceName +"]/Tags");
 				childNode = nodeOption.Item(0);
 				this.lstHtmlTags.Items.Clear();
 				foreach (XmlNode tmpChild in childNode.ChildNodes)
@@ -3464,7 +3469,7 @@ namespace CompareDocs
 				}
 
 				// Bullets PREFERENCE EXISTING OPTIONS :
-				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name='"+ sPreferenceName +"']/Bullets");
+				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+ sPreferenceName +"]/Bullets");
 				childNode = nodeOption.Item(0);
 				try
 				{
@@ -3484,7 +3489,7 @@ namespace CompareDocs
 
 				try
 				{
-					nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name='"+sPreferenceName+"']/Bullets/WORDBullets");
+					nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+sPreferenceName+"]/Bullets/WORDBullets");
 					childNode = nodeOption.Item(0);
 					this.lstWordBullet.Items.Clear();
 					foreach (XmlNode tmpChild in childNode.ChildNodes)
@@ -3502,7 +3507,7 @@ namespace CompareDocs
 				{
 					try
 					{
-						nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name='"+sPreferenceName+"']/Bullets/HTMLBullets");
+						nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+sPreferenceName+"]/Bullets/HTMLBullets");
 						childNode = nodeOption.Item(0);
 						this.lstProcessBullet.Items.Clear();
 						foreach (XmlNode tmpChild in childNode.ChildNodes)
@@ -3518,7 +3523,7 @@ namespace CompareDocs
 				{
 					try
 					{
-						nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name='"+sPreferenceName+"']/Bullets/ASCIIBullets");
+						nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+sPreferenceName+"]/Bullets/ASCIIBullets");
 						childNode = nodeOption.Item(0);
 						this.lstProcessBullet.Items.Clear();
 						foreach (XmlNode tmpChild in childNode.ChildNodes)
@@ -3532,7 +3537,7 @@ namespace CompareDocs
 				}
 				
 				//SYMBOLS 
-				nodeOption = xmlDoc.DocumentElement.SelectNodes("//CompareOption/Preference[./@Name='"+ sPreferenceName +"']/Symbols");
+				nodeOption = xmlDoc.DocumentElement.SelectNodes("//CompareOption/Preference[./@Name="+ sPreferenceName +"]/Symbols");
 				childNode = nodeOption.Item(0);
 				try
 				{
@@ -3568,7 +3573,7 @@ namespace CompareDocs
 				}
 
 				//HIGHLIGHT
-				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name='"+sPreferenceName+"']/HighlightingColor");
+				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+sPreferenceName+"]/HighlightingColor");
 				childNode = nodeOption.Item(0);
 				{
 					foreach (XmlNode tmpChild in childNode.ChildNodes)
@@ -3610,7 +3615,7 @@ namespace CompareDocs
 				}
 
 				//MAIL
-				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name='"+sPreferenceName+"']/Mail");
+				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+sPreferenceName+"]/Mail");
 				childNode = nodeOption.Item(0);
 				{
 					foreach (XmlNode tmpChild in childNode.ChildNodes)
@@ -3644,7 +3649,7 @@ namespace CompareDocs
 								}
 								else
 								{
-									txtPwd.Text = tmpChild.InnerText;
+									txtPwd.Text = General.UnprotectPassword(tmpChild.InnerText);
 								}
 								break;
 							case "From":
