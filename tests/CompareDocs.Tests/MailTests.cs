@@ -79,6 +79,21 @@ namespace CompareDocs.Tests
 				File.Delete(Directory.GetFiles(dir).Single());
 				SendMail(main, m => Helpers.Field<CheckBox>(m, "ckBxSf").Checked = false, "you@example.com");
 				Assert.Equal(new[] { "processed.txt", "SummaryReport.txt" }, Attachments(File.ReadAllText(Directory.GetFiles(dir).Single())).Select(a => a.Split(':')[0]));
+
+				// A send that fails (an attached file is gone) keeps Mail open with what was typed.
+				File.Delete(processed);
+				bool bKept = false;
+				ReportTests.WhenShown(f => f is Mail, f =>
+				{
+					Helpers.Field<TextBox>(f, "txtTo").Text = "you@example.com";
+					Helpers.Call(f, "btnSend_Click", null, EventArgs.Empty);
+					bKept = f.Visible && Helpers.Field<TextBox>(f, "txtTo").Text == "you@example.com";
+					if (bKept)
+						f.Close();
+				});
+				Helpers.Call(main, "mnuMail_Click", null, EventArgs.Empty);
+				Assert.True(bKept);
+				Assert.Single(Directory.GetFiles(dir));
 			}
 			finally
 			{

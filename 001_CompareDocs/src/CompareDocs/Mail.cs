@@ -475,7 +475,10 @@ namespace CompareDocs
 			}
 			catch(Exception ex)
 			{
+				// A failed send keeps the dialog open with everything entered, so it can be sent again.
 				MessageBox.Show(ex.Message);
+				this.Cursor = Cursors.Default;
+				return;
 			}
 			this.Cursor = Cursors.Default;
 			this.Close();
@@ -674,7 +677,7 @@ namespace CompareDocs
 					short size=(short)(objFileInfo.Length/(kb*kb));
 					return System.Convert.ToString("")+size+" MB";
 				}
-				else if(objFileInfo.Length>kb)
+				else if(objFileInfo.Length>=kb)
 				{
 					short size=(short)(objFileInfo.Length/(kb));
 					return System.Convert.ToString("")+size+" KB";
