@@ -106,6 +106,11 @@ namespace CompareDocs.Tests
 				Assert.Equal("100%", cbo.Text);
 				Assert.Equal(size, shown(main.axWebBrowser1), 1);
 				Assert.Equal(size, shown(main.browProcessed), 1);
+
+				// Ctrl+X in the zoom box is the cut key there, not File > Exit's shortcut.
+				cbo.Focus();
+				Assert.False((bool)Helpers.Call(main, "ProcessCmdKey", Message.Create(cbo.Handle, 0x100, (IntPtr)Keys.X, IntPtr.Zero), Keys.Control | Keys.X));
+				Assert.False(main.IsDisposed);
 			}
 		}
 

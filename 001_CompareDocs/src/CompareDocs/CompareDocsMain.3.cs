@@ -153,8 +153,16 @@ namespace CompareDocs
                 }
                 catch { }
             }
-            catch
+            catch (Exception ex)
             {
+                // A failure is reported, and a Stop dialog it left behind is released.
+                if (StWd != null)
+                {
+                    StWd.Dispose();
+                    StWd = null;
+                }
+                this.Cursor = Cursors.Default;
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -171,9 +179,10 @@ namespace CompareDocs
         {
             try
             {
-                // Indexes are sorted ascending; each insert adds one character, so later indexes
-                // fall one position early for every space already inserted.
+                // Indexes are taken from the last to the first, so a space inserted for one image
+                // does not move the positions of the images before it.
                 aIndex.Sort();
+                aIndex.Reverse();
                 for (int j = 0; j < aIndex.Count; j++)
                 {
                     if (Convert.ToInt32(aIndex[j]) == 0)
@@ -267,7 +276,11 @@ namespace CompareDocs
                 panMessage.Text = "";
                 sb = new StringBuilder(sFirstDoc);
             }
-            catch{}
+            catch
+            {
+                // Without the sheets the text is compared as it is; the progress message goes.
+                panMessage.Text = "";
+            }
  
 
             // Char 1 and tabs become spaces before skipping and symbol replacement so both

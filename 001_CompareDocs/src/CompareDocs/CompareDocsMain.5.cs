@@ -25,6 +25,17 @@ namespace CompareDocs
 		}
 
 		/// <summary>
+		/// Ctrl+X is File > Exit's shortcut, but in the editable zoom box it is the cut key: there the
+		/// menu is passed over and the box cuts its selected text.
+		/// </summary>
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			if (keyData == (Keys.Control | Keys.X) && cboZoom.ContainsFocus)
+				return false;
+			return base.ProcessCmdKey(ref msg, keyData);
+		}
+
+		/// <summary>
 		/// Takes the document a viewer loaded as the source ('S') or the processed Word file ('P').
 		/// A viewer that holds no Word document can't be used: the user is told and false returned.
 		/// </summary>

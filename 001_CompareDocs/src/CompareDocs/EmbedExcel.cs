@@ -133,7 +133,7 @@ namespace CompareDocs
             int length = TempOrgText.Length - 1; ;
             for (int embedCount = 0; embedCount < iEmbedObjCount; embedCount++)
             {
-                PosOFEmbed = TempOrgText.IndexOf(Convert.ToChar(1).ToString(), iTempPos, length);
+                PosOFEmbed = TempOrgText.IndexOf(Convert.ToChar(1), iTempPos, length);
                 ((System.Collections.ArrayList)aEmbedExcel[1]).Add(PosOFEmbed);
                 iTempPos = PosOFEmbed + 1;
                 length = TempOrgText.Length - iTempPos;
@@ -353,6 +353,9 @@ namespace CompareDocs
                                 }
                                 catch
                                 {
+                                    // With no text on the clipboard the sheet's server is still
+                                    // ended.
+                                    ((Excel._Application)ExcelApp).Quit();
                                 }
                             }
                             catch
@@ -395,14 +398,17 @@ namespace CompareDocs
                         }
                         else
                         {
+                            // AddObjectType already gave this object its slot 7 and 9 entries;
+                            // a linked sheet is not read, so they are set to an unread object's.
                             ((System.Collections.ArrayList)aEmbedExcel[0]).Add("");
                             ((System.Collections.ArrayList)aEmbedExcel[2]).Add(0);
                             ((System.Collections.ArrayList)aEmbedExcel[3]).Add(0);
                             ((System.Collections.ArrayList)aEmbedExcel[4]).Add("");
                             ((System.Collections.ArrayList)aEmbedExcel[5]).Add("");
                             ((System.Collections.ArrayList)aEmbedExcel[6]).Add("");
-                            ((System.Collections.ArrayList)aEmbedExcel[7]).Add("NE");
-                            ((System.Collections.ArrayList)aEmbedExcel[9]).Add(0);
+                            ((System.Collections.ArrayList)aEmbedExcel[8]).Add("");
+                            ((System.Collections.ArrayList)aEmbedExcel[7])[i - 1] = "NE";
+                            ((System.Collections.ArrayList)aEmbedExcel[9])[i - 1] = 0;
                         }
                     }
                     else
@@ -413,8 +419,9 @@ namespace CompareDocs
                         ((System.Collections.ArrayList)aEmbedExcel[4]).Add("");
                         ((System.Collections.ArrayList)aEmbedExcel[5]).Add("");
                         ((System.Collections.ArrayList)aEmbedExcel[6]).Add("");
-                        ((System.Collections.ArrayList)aEmbedExcel[7]).Add("NE");
-                        ((System.Collections.ArrayList)aEmbedExcel[9]).Add(0);
+                        ((System.Collections.ArrayList)aEmbedExcel[8]).Add("");
+                        ((System.Collections.ArrayList)aEmbedExcel[7])[i - 1] = "NE";
+                        ((System.Collections.ArrayList)aEmbedExcel[9])[i - 1] = 0;
                     }
                 }
                 catch
@@ -425,6 +432,7 @@ namespace CompareDocs
                     ((System.Collections.ArrayList)aEmbedExcel[4]).Add("");
                     ((System.Collections.ArrayList)aEmbedExcel[5]).Add("");
                     ((System.Collections.ArrayList)aEmbedExcel[6]).Add("");
+                    ((System.Collections.ArrayList)aEmbedExcel[8]).Add("");
                     ((System.Collections.ArrayList)aEmbedExcel[7]).Add("NE");
                     ((System.Collections.ArrayList)aEmbedExcel[9]).Add(0);
                 }
@@ -774,9 +782,8 @@ namespace CompareDocs
             }
             catch
             {
-                // When the length runs past the end, 10 chars are taken instead, and that
-                // Substring can throw as well.
-                Data = CompData.Substring(StartPos, 10);
+                // When the length runs past the end, up to 10 chars are taken instead.
+                Data = CompData.Substring(StartPos, Math.Min(10, CompData.Length - StartPos));
             }
             General objGen = new General();
             string tData;
@@ -1110,6 +1117,7 @@ namespace CompareDocs
                 ((System.Collections.ArrayList)aEmbedExcel[4]).Add("");
                 ((System.Collections.ArrayList)aEmbedExcel[5]).Add("");
                 ((System.Collections.ArrayList)aEmbedExcel[6]).Add("");
+                ((System.Collections.ArrayList)aEmbedExcel[8]).Add("");
             }
         }
         /// <summary>

@@ -88,6 +88,8 @@ namespace FancyColorDialog
 
             g.FillRectangle(sbColor, rcColor);
 
+            sbColor.Dispose();
+
             Pen pen1 = new Pen(Color.Black);
 
             g.DrawRectangle(pen1, rcColor);
@@ -112,6 +114,8 @@ namespace FancyColorDialog
 
             g.DrawLine(pen1, start, end);
 
+            pen1.Dispose();
+
             // A dark line next to a light line one pixel apart gives an etched separator between
             // the swatch and the arrow.
             pen1 = new Pen(SystemColors.ControlDark);
@@ -122,6 +126,8 @@ namespace FancyColorDialog
 
             g.DrawLine(pen1, start, end);
 
+            pen1.Dispose();
+
             pen1 = new Pen(SystemColors.ControlLightLight);
 
             start = new Point(r.Width - 11, 4);
@@ -129,6 +135,8 @@ namespace FancyColorDialog
             end = new Point(r.Width - 11, r.Height - 5);
 
             g.DrawLine(pen1, start, end);
+
+            pen1.Dispose();
 
         }
 
