@@ -163,26 +163,26 @@ namespace CompareDocs
                 ofrmMain.panMessage.Text = "Reading Excel Object " + i + " ...";
                 int iEmbedNo = i;
                 int iChar;
-                int FiledLen = 0;
-                string sEmbedTpe = "";
+                int iFieldCodeLen = 0;
+                string sEmbedType = "";
                 try
                 {
                     try
                     {
-                        sEmbedTpe = d.InlineShapes.Item(iEmbedNo).OLEFormat.ClassType.ToString();
+                        sEmbedType = d.InlineShapes.Item(iEmbedNo).OLEFormat.ClassType.ToString();
                         // The field code length later becomes the padding in slot 9 and must match
                         // the space the field takes in the compared text.
-                        FiledLen = d.InlineShapes.Item(iEmbedNo).Field.Code.Text.Length;
+                        iFieldCodeLen = d.InlineShapes.Item(iEmbedNo).Field.Code.Text.Length;
                     }
                     catch
                     {
-                        sEmbedTpe = d.InlineShapes.Item(iEmbedNo).OLEFormat.ProgID.ToString();
-                        FiledLen = d.InlineShapes.Item(iEmbedNo).Field.Code.Text.Length;
+                        sEmbedType = d.InlineShapes.Item(iEmbedNo).OLEFormat.ProgID.ToString();
+                        iFieldCodeLen = d.InlineShapes.Item(iEmbedNo).Field.Code.Text.Length;
                     }
-                    AddObjectType(ref sEmbedTpe, ref FiledLen);
+                    AddObjectType(ref sEmbedType, ref iFieldCodeLen);
                     // Only these type names are read as sheets. Any other object gets empty
                     // placeholder entries.
-                    if (sEmbedTpe == "Excel.Sheet.8" || sEmbedTpe == "Excel.Chart.8" || sEmbedTpe=="Excel.Sheet.5" )
+                    if (sEmbedType == "Excel.Sheet.8" || sEmbedType == "Excel.Chart.8" || sEmbedType=="Excel.Sheet.5" )
                     {
                         string sAsk="";
                         try
@@ -265,16 +265,16 @@ namespace CompareDocs
                                 d.UndoClear();
                                 try
                                 {
-                                    object val = System.Type.Missing;
+                                    object missing = System.Type.Missing;
                                     // The range is copied twice with an empty busy loop between
                                     // the copies. The second copy is the one left on the
                                     // clipboard.
-                                    object t3=ExcelApp.ActiveWindow.VisibleRange.Copy(val);
+                                    object t3=ExcelApp.ActiveWindow.VisibleRange.Copy(missing);
                                     t3.ToString();
                                     for (int iTemp1 = 1; iTemp1 < 1000000; iTemp1++)
                                     {
                                     }
-                                    object t1 = ExcelApp.ActiveWindow.VisibleRange.Copy(val);
+                                    object t1 = ExcelApp.ActiveWindow.VisibleRange.Copy(missing);
                                     t1.ToString();
                                 }
                                 catch
@@ -292,7 +292,7 @@ namespace CompareDocs
                                 {
                                     try
                                     {
-                                        object missingref1 = System.Type.Missing;
+                                        object missing = System.Type.Missing;
                                         object value2 = (Word.WdPasteDataType.wdPasteRTF);
                                         ((Word._Document)dForEmbedExcel).Activate();
                                         ((Word._Document)dForEmbedExcel).Select();
@@ -302,7 +302,7 @@ namespace CompareDocs
                                         string m2text = ((Word._Document)dForEmbedExcel).Content.Text;
 
                                         ((Word._Document)dForEmbedExcel).Select();
-                                        ((Word._Application)dForEmbedExcel.Application).Selection.PasteSpecial(ref missingref1, ref missingref1, ref missingref1, ref missingref1, ref value2, ref missingref1, ref missingref1);
+                                        ((Word._Application)dForEmbedExcel.Application).Selection.PasteSpecial(ref missing, ref missing, ref missing, ref missing, ref value2, ref missing, ref missing);
                                     }
                                     catch
                                     {
@@ -311,10 +311,10 @@ namespace CompareDocs
                                             // -4 is passed as the verb to the hidden browser
                                             // before retrying the RTF paste.
                                             ofrmMain.axWebBrowser2.DoVerb(-4);
-                                            object missingref1 = System.Type.Missing;
+                                            object missing = System.Type.Missing;
                                             ((Word._Document)dForEmbedExcel).Select();
                                             object value2 = (Word.WdPasteDataType.wdPasteRTF);
-                                            ((Word._Application)dForEmbedExcel.Application).Selection.PasteSpecial(ref missingref1, ref missingref1, ref missingref1, ref missingref1, ref value2, ref missingref1, ref missingref1);
+                                            ((Word._Application)dForEmbedExcel.Application).Selection.PasteSpecial(ref missing, ref missing, ref missing, ref missing, ref value2, ref missing, ref missing);
                                         }
                                         catch
                                         {
@@ -379,7 +379,7 @@ namespace CompareDocs
                             // A fixed per-object offset, 27 for charts and 25 for sheets, that
                             // accumulates across objects. Example: two sheets give offsets 25 and
                             // 50 in slot 3.
-                            if (sEmbedTpe == "Excel.Chart.8")
+                            if (sEmbedType == "Excel.Chart.8")
                             {
                                 iLenoftxt += 27;
                             }
@@ -521,11 +521,11 @@ namespace CompareDocs
                         {
                             // Tabs are replaced one for one, so the spliced length still equals
                             // the slot 2 length.
-                            newText = newText + orgText.Substring(LastPos, remTxtLen + 1).ToString() + " " + sFieldCode_space + ((System.Collections.ArrayList)aEmbedExcel[0])[i].ToString().Replace('\x0009', ' ');
+                            newText = newText + orgText.Substring(LastPos, remTxtLen + 1) + " " + sFieldCode_space + ((System.Collections.ArrayList)aEmbedExcel[0])[i].ToString().Replace('\x0009', ' ');
                         }
                         else
                         {
-                            newText = newText + orgText.Substring(LastPos, remTxtLen + 1).ToString() + sFieldCode_space + ((System.Collections.ArrayList)aEmbedExcel[0])[i].ToString().Replace('\x0009', ' ');
+                            newText = newText + orgText.Substring(LastPos, remTxtLen + 1) + sFieldCode_space + ((System.Collections.ArrayList)aEmbedExcel[0])[i].ToString().Replace('\x0009', ' ');
                         }
                     }
                     catch
@@ -554,10 +554,10 @@ namespace CompareDocs
         /// <summary>
         /// Maps a compare position in aPos[0] back to a position. When it falls inside an object's
         /// text, aPos[1] is set to the object index and aPos[0] becomes the offset within that
-        /// text. Otherwise aPos[0] is reduced by the sheet text lengths passed over. n2 is the
+        /// text. Otherwise aPos[0] is reduced by the sheet text lengths passed over. iLength is the
         /// difference length; aPos[1] is expected to be -1 on entry for the plain-text case.
         /// </summary>
-        public void GetOrgPos(ref int[] aPos, ref int n2, int iColorIndex)
+        public void GetOrgPos(ref int[] aPos, ref int iLength, int iColorIndex)
         {
             int newPos1;
             int EmbedSeg;
@@ -586,53 +586,53 @@ namespace CompareDocs
 
             try
             {
-                int M;
-                int M1;
-                int M2;
-                int M3;
-                int M4;
+                int iEmbedStart;
+                int iEmbedLength;
+                int iEmbedEnd;
+                int iFullLength;
+                int iPadding;
 
-                M = Convert.ToInt32(((System.Collections.ArrayList)aEmbedExcel[3])[EmbedSeg].ToString());
-                M1 = Convert.ToInt32(((System.Collections.ArrayList)aEmbedExcel[2])[EmbedSeg].ToString());
+                iEmbedStart = Convert.ToInt32(((System.Collections.ArrayList)aEmbedExcel[3])[EmbedSeg].ToString());
+                iEmbedLength = Convert.ToInt32(((System.Collections.ArrayList)aEmbedExcel[2])[EmbedSeg].ToString());
 
 
-                M2 = M + M1;
-                M3 = n2;
+                iEmbedEnd = iEmbedStart + iEmbedLength;
+                iFullLength = iLength;
 
-                // The difference starts in plain text but ends inside object EmbedSeg. n2 is cut
+                // The difference starts in plain text but ends inside object EmbedSeg. iLength is cut
                 // to the chars before the object minus the padding, and that part is saved for
                 // MarkEmbedData to highlight as plain text.
                 if (aPos[1] == -1)
                 {
-                    if (newPos1 + n2 < M2 && newPos1 + n2 > M)
+                    if (newPos1 + iLength < iEmbedEnd && newPos1 + iLength > iEmbedStart)
                     {
 
                         if (((System.Collections.ArrayList)aEmbedExcel[7])[EmbedSeg].ToString() == "EC")
                         {
-                            M4 = (int)((System.Collections.ArrayList)aEmbedExcel[9])[EmbedSeg];
-                            n2 = M - (newPos1 + M4);
+                            iPadding = (int)((System.Collections.ArrayList)aEmbedExcel[9])[EmbedSeg];
+                            iLength = iEmbedStart - (newPos1 + iPadding);
                         }
                         else
                         {
-                            M4 = (int)((System.Collections.ArrayList)aEmbedExcel[9])[EmbedSeg];
-                            n2 = M - (newPos1 + M4);
+                            iPadding = (int)((System.Collections.ArrayList)aEmbedExcel[9])[EmbedSeg];
+                            iLength = iEmbedStart - (newPos1 + iPadding);
                         }
-                        int aaa = 0;
+                        int iCharCount = 0;
                         // Removes the lengths of all earlier objects' text to turn the compare
                         // position into a document position.
                         for (int iCount = 0; iCount < EmbedSeg; iCount++)
                         {
-                            aaa = aaa + (int)((System.Collections.ArrayList)aEmbedExcel[2])[iCount];
+                            iCharCount = iCharCount + (int)((System.Collections.ArrayList)aEmbedExcel[2])[iCount];
                         }
-                        aPos[0] = aPos[0] - aaa;
+                        aPos[0] = aPos[0] - iCharCount;
 
                         iTextMarkStarBeforeTable = aPos[0];
-                        iTextMarkEndBeforeTable = n2;
+                        iTextMarkEndBeforeTable = iLength;
                         aPos[1] = EmbedSeg;
                         // Restarts the mapped position at the object's first char and restores the
                         // full length.
                         newPos1 = CountOfChar + 1;
-                        n2 = M3;
+                        iLength = iFullLength;
                     }
                 }
             }
@@ -735,7 +735,7 @@ namespace CompareDocs
                 catch
                 {
                 }
-                ((System.Collections.ArrayList)aEmbedExcel[3]).Add(((int)((System.Collections.ArrayList)aEmbedExcel[1])[0] + (int)iFielcodeLenth));
+                ((System.Collections.ArrayList)aEmbedExcel[3]).Add(((int)((System.Collections.ArrayList)aEmbedExcel[1])[0] + iFielcodeLenth));
                 // Each start is the marker position plus the text length of all earlier objects
                 // plus their summed padding. Example: markers 10 and 50, first text 30, padding 23
                 // and 23 give starts 33 and 126.
@@ -792,15 +792,15 @@ namespace CompareDocs
             int icc;
             int iCharCount;
             int iCharCount1;
-            int s;
+            int iFirstRow;
             int iCharCode;
-            char schr = 'A';
+            char cFirstColumn = 'A';
             string subcolname;
             char CharCodeOfCellCode;
             int CharCodeOfAddedCol;
             int CharCode;
             int NoOfTab;
-            tData = CompData.Substring(0, StartPos).ToString();
+            tData = CompData.Substring(0, StartPos);
             // The row is the number of \x0007 row separators before StartPos, plus 1, plus the
             // first visible row from slot 4 minus 1. Example: 2 separators and a first row of 5
             // give row 7.
@@ -810,8 +810,8 @@ namespace CompareDocs
             {
                 li = ((System.Collections.ArrayList)aEmbedExcel[4])[EmbedNo].ToString().LastIndexOf('$') + 1;
                 icc = ((System.Collections.ArrayList)aEmbedExcel[4])[EmbedNo].ToString().Length;
-                s = System.Convert.ToInt32(((System.Collections.ArrayList)aEmbedExcel[4])[EmbedNo].ToString().Substring(li, icc - li));
-                iTempStartPos = iTempStartPos + s - 1;
+                iFirstRow = System.Convert.ToInt32(((System.Collections.ArrayList)aEmbedExcel[4])[EmbedNo].ToString().Substring(li, icc - li));
+                iTempStartPos = iTempStartPos + iFirstRow - 1;
             }
             catch
             {
@@ -840,11 +840,11 @@ namespace CompareDocs
             try
             {
                 iCharCode = ((System.Collections.ArrayList)aEmbedExcel[4])[EmbedNo].ToString().LastIndexOf('$');
-                subcolname = ((System.Collections.ArrayList)aEmbedExcel[4])[EmbedNo].ToString().Substring(1, iCharCode - 1).ToString();
+                subcolname = ((System.Collections.ArrayList)aEmbedExcel[4])[EmbedNo].ToString().Substring(1, iCharCode - 1);
 
                 // Reads the first visible column from slot 4 as one char. This works only for a
                 // single-letter column such as "$C$5".
-                schr = System.Convert.ToChar(subcolname);
+                cFirstColumn = System.Convert.ToChar(subcolname);
             }
             catch
             {
@@ -870,7 +870,7 @@ namespace CompareDocs
             // Column letter = 'A' + tabs before the start + (first visible column - 'A'). Example:
             // 2 tabs with a first column of C gives E. Columns past Z are not produced correctly.
             CharCodeOfCellCode = (char)(CharCodeOfCellCode + iCharCount1);
-            CharCodeOfCellCode = (char)(CharCodeOfCellCode + (schr - 65));
+            CharCodeOfCellCode = (char)(CharCodeOfCellCode + (cFirstColumn - 'A'));
             try
             {
                 CharCodeOfAddedCol = CharCodeOfCellCode;
@@ -879,33 +879,27 @@ namespace CompareDocs
             catch
             { }
 
-            char charcode112_addcol = (char)(CharCodeOfCellCode + NoOfTab);
-            int noofrow12_lenofsentence = iTempStartPos + (CharCode - 1);
+            char CharCodeOfEndCol = (char)(CharCodeOfCellCode + NoOfTab);
+            int iEndRow = iTempStartPos + (CharCode - 1);
 
             d.Activate();
             Excel.Workbook oWB = ActivateEmbeddedExcelObject(EmbedNo + 1, ref d, ref ofrmMain);
             string chColumnName = CharCodeOfCellCode.ToString();
             string cellname = CharCodeOfCellCode.ToString() + iTempStartPos.ToString();
-            string cellnameend = charcode112_addcol.ToString() + noofrow12_lenofsentence;
-            string coloumName = "";
-            string coloumName_no = "";
+            string cellnameend = CharCodeOfEndCol.ToString() + iEndRow;
 
             int iIndex1 = ((System.Collections.ArrayList)aEmbedExcel[4])[EmbedNo].ToString().IndexOf('$') + 1;
-            int iIndex = ((System.Collections.ArrayList)aEmbedExcel[4])[EmbedNo].ToString().Length;
-            string coldata = ((System.Collections.ArrayList)aEmbedExcel[4])[EmbedNo].ToString().Substring(1, iIndex1);
-            coloumName = coldata;
+            string sFirstColumn = ((System.Collections.ArrayList)aEmbedExcel[4])[EmbedNo].ToString().Substring(1, iIndex1);
 
             int iIndex1_1 = ((System.Collections.ArrayList)aEmbedExcel[5])[EmbedNo].ToString().IndexOf('$') + 1;
-            int iIndex_1 = ((System.Collections.ArrayList)aEmbedExcel[5])[EmbedNo].ToString().Length;
-            string coldata1 = ((System.Collections.ArrayList)aEmbedExcel[5])[EmbedNo].ToString().Substring(1, iIndex1_1);
-            coloumName_no = coldata1;
+            string sLastColumn = ((System.Collections.ArrayList)aEmbedExcel[5])[EmbedNo].ToString().Substring(1, iIndex1_1);
 
 
 
             // A multi-row span is highlighted in three pieces: the first row from the start cell
             // to the last visible column, the full middle rows, and the last row from the first
             // column to the end cell.
-            if (noofrow12_lenofsentence - iTempStartPos > 0)
+            if (iEndRow - iTempStartPos > 0)
             {
                 int iExcelColorIndex1 = 0;
                 int iActualStart = 0;
@@ -913,22 +907,22 @@ namespace CompareDocs
 
 
                 cellname = CharCodeOfCellCode.ToString() + iTempStartPos.ToString();
-                cellnameend = coloumName_no.ToString() + iTempStartPos;
+                cellnameend = sLastColumn + iTempStartPos;
                 HighlightCellRange(oWB, ref cellname, ref cellnameend, ref iExcelColorIndex1);
-                if (noofrow12_lenofsentence - iTempStartPos > 1)
+                if (iEndRow - iTempStartPos > 1)
                 {
                     iActualStart = iTempStartPos + 1;
-                    int iEnd = noofrow12_lenofsentence - 1;
-                    cellname = coloumName.ToString() + iActualStart;
-                    string strrr = ((System.Collections.ArrayList)aEmbedExcel[5])[EmbedNo].ToString();
+                    int iEnd = iEndRow - 1;
+                    cellname = sFirstColumn + iActualStart;
+                    string sRangeEnd = ((System.Collections.ArrayList)aEmbedExcel[5])[EmbedNo].ToString();
                     // Only one char is taken as the last column, so this assumes a single-letter
                     // column.
-                    string stringend = strrr.Substring(1, 1);
-                    cellnameend = stringend.ToString() + iEnd;
+                    string stringend = sRangeEnd.Substring(1, 1);
+                    cellnameend = stringend + iEnd;
                     HighlightCellRange(oWB, ref cellname, ref cellnameend, ref iExcelColorIndex1);
                 }
-                cellname = coloumName.ToString() + noofrow12_lenofsentence;
-                cellnameend = charcode112_addcol.ToString() + noofrow12_lenofsentence;
+                cellname = sFirstColumn + iEndRow;
+                cellnameend = CharCodeOfEndCol.ToString() + iEndRow;
                 HighlightCellRange(oWB, ref cellname, ref cellnameend, ref iExcelColorIndex1);
             }
             else
@@ -938,7 +932,7 @@ namespace CompareDocs
                 HighlightCellRange(oWB, ref cellname, ref cellnameend, ref iExcelColorIndex2);
                 // When the start cell is merged, the one-column-right range is highlighted as
                 // well.
-                MarkMergeCell(oWB, ref CharCodeOfCellCode, ref iTempStartPos, ref charcode112_addcol, ref noofrow12_lenofsentence, ref iExcelColorIndex2);
+                MarkMergeCell(oWB, ref CharCodeOfCellCode, ref iTempStartPos, ref CharCodeOfEndCol, ref iEndRow, ref iExcelColorIndex2);
             }
 
             WorkBookClose(oWB, ref ofrmMain);
@@ -946,14 +940,14 @@ namespace CompareDocs
             ofrmMain.Activate();
 
             d.Activate();
-            ((Microsoft.Office.Interop.Word.Document)((Microsoft.Office.Interop.Word._Document)d).ActiveWindow.Document).InlineShapes.Item(EmbedNo + 1).Select();
+            d.ActiveWindow.Document.InlineShapes.Item(EmbedNo + 1).Select();
 
             // Stored so ClearMaking can reopen the same object.
             iPreviousMarkObjectNo = EmbedNo + 1;
             iPreviousMarkRow = iTempStartPos;
             sPreviousMarkCol = chColumnName;
-            sPreviousColNameEnd = charcode112_addcol.ToString();
-            iPreviousNoOfRowEnd = noofrow12_lenofsentence;
+            sPreviousColNameEnd = CharCodeOfEndCol.ToString();
+            iPreviousNoOfRowEnd = iEndRow;
             fClearMarking = true;
         }
 
@@ -963,13 +957,13 @@ namespace CompareDocs
         /// </summary>
         private void MarkMergeCell(Excel.Workbook oWorkBook, ref char ColName, ref int NoOfRow, ref char ColNameEnd, ref int NoOfRowEnd, ref int ExcelColorIndex)
         {
-            object MthdMisVAlue = System.Type.Missing;
+            object missing = System.Type.Missing;
             try
             {
                 string cellName = ColName.ToString() + NoOfRow.ToString();
                 string cellNameEnd = ColNameEnd.ToString() + NoOfRowEnd;
-                string mergeCellRef = oWorkBook.Application.get_Range(cellName, cellNameEnd).MergeArea.get_Address(MthdMisVAlue,
-                    MthdMisVAlue, Excel.XlReferenceStyle.xlA1, MthdMisVAlue, MthdMisVAlue).ToString();
+                string mergeCellRef = oWorkBook.Application.get_Range(cellName, cellNameEnd).MergeArea.get_Address(missing,
+                    missing, Excel.XlReferenceStyle.xlA1, missing, missing).ToString();
                 string[] mergedSplitedCellRef = mergeCellRef.Split(':');
                 if (mergedSplitedCellRef.Length > 1)
                 {
@@ -1049,22 +1043,19 @@ namespace CompareDocs
 
                 string visibleArea = ExApp.ActiveWindow.VisibleRange.Cells.SpecialCells(Excel.XlCellType.xlCellTypeVisible, missing).get_Address(System.Type.Missing, System.Type.Missing, Excel.XlReferenceStyle.xlA1, System.Type.Missing, System.Type.Missing).ToString();
                 string[] cellDetail = visibleArea.Split(',');
-                int seg;
-                seg = cellDetail.Length;
                 string sRows = "";
                 string sColumns = "";
                 int EndRow = 0;
-                for (int j = 0; j < seg; j++)
+                for (int j = 0; j < cellDetail.Length; j++)
                 {
                     try
                     {
-                        string getCellDetail = (cellDetail[j].Split(':')[1]).ToString();
+                        string sAreaEnd = cellDetail[j].Split(':')[1];
                         try
                         {
                             // Skips the "$A$" prefix to read the row. This assumes a single-letter
                             // column.
-                            string getStartingRow = (getCellDetail.Substring(3, getCellDetail.Length - 3)).ToString();
-                            EndRow = Convert.ToInt32(getStartingRow.ToString());
+                            EndRow = Convert.ToInt32(sAreaEnd.Substring(3, sAreaEnd.Length - 3));
                         }
                         catch
                         {
@@ -1072,24 +1063,18 @@ namespace CompareDocs
 
                         try
                         {
-                            string getStartingColumn = (getCellDetail.Substring(1, 1)).ToString();
-                            string getStartingColumn1 = getStartingColumn.ToString();
-                            char getStartingColumn2 = Convert.ToChar(getStartingColumn1.ToString());
-                            int Cstart1 = getStartingColumn2;
+                            int iEndColumn = Convert.ToChar(sAreaEnd.Substring(1, 1));
                             // The next area's first cell gives the end of the gap. For the last
                             // area j + 1 is out of range, the catch skips it, and only real gaps
                             // are added.
-                            string cellDetail1 = (cellDetail[j + 1].Split(':')[0]).ToString();
-                            string cellDetail2 = (cellDetail1).Substring(1, 1).ToString();
-                            char cellDetail3 = Convert.ToChar(cellDetail2.ToString());
-                            int cellDetail4 = cellDetail3;
-                            sColumns += GetBetweenNO(Cstart1, cellDetail4);
+                            int iNextColumn = Convert.ToChar(cellDetail[j + 1].Split(':')[0].Substring(1, 1));
+                            sColumns += GetBetweenNO(iEndColumn, iNextColumn);
                         }
                         catch
                         { }
-                        string cellDetail1_a = (cellDetail[j + 1].Split(':')[0]).ToString();
-                        int cellDetail1_b = Convert.ToInt32(cellDetail1_a.Substring(3, cellDetail1_a.Length - 3).ToString());
-                        sRows += GetBetweenNO(EndRow, cellDetail1_b);
+                        string sNextStart = cellDetail[j + 1].Split(':')[0];
+                        int iNextRow = Convert.ToInt32(sNextStart.Substring(3, sNextStart.Length - 3));
+                        sRows += GetBetweenNO(EndRow, iNextRow);
                     }
 
                     catch
@@ -1097,19 +1082,18 @@ namespace CompareDocs
                     }
                 }
 
-                ((System.Collections.ArrayList)aEmbedExcel[6]).Add(sRows.ToString());
-                ((System.Collections.ArrayList)aEmbedExcel[8]).Add(sColumns.ToString());
+                ((System.Collections.ArrayList)aEmbedExcel[6]).Add(sRows);
+                ((System.Collections.ArrayList)aEmbedExcel[8]).Add(sColumns);
 
                 //array to get the starting cell and ending cell in order to make cellselection    
-                string cellName = "";
-                cellName = cellDetail[cellDetail.GetLowerBound(0)].ToString();
-                string unColStartRow = (cellName.Split(':')[0]).ToString();
+                string cellName = cellDetail[cellDetail.GetLowerBound(0)];
+                string sRangeStart = cellName.Split(':')[0];
 
-                ((System.Collections.ArrayList)aEmbedExcel[4]).Add(unColStartRow.ToString());
-                string cellNameEnd = cellDetail[cellDetail.GetUpperBound(0)].ToString();
-                string unColEndRow = (cellNameEnd.Split(':')[1]).ToString();
+                ((System.Collections.ArrayList)aEmbedExcel[4]).Add(sRangeStart);
+                string cellNameEnd = cellDetail[cellDetail.GetUpperBound(0)];
+                string sRangeEnd = cellNameEnd.Split(':')[1];
 
-                ((System.Collections.ArrayList)aEmbedExcel[5]).Add(unColEndRow.ToString());
+                ((System.Collections.ArrayList)aEmbedExcel[5]).Add(sRangeEnd);
 
             }
             catch
