@@ -348,7 +348,7 @@ namespace CompareDocs
 			{
 				this.Cursor = Cursors.AppStarting;
 				MailMessage msg=new MailMessage();
-				string str=(txtTo.Text).ToString();
+				string str=txtTo.Text;
 				
 				// The To field is compared untrimmed here. Cc and Bcc below are compared after
 				// Trim.
@@ -372,7 +372,7 @@ namespace CompareDocs
 				
 				if(txtCc.Text.Trim()!="")
 				{
-					string str1=(txtCc.Text).ToString();
+					string str1=txtCc.Text;
 					if(Validate(str1)==true)
 						msg.Cc=str1;
 					else
@@ -383,7 +383,7 @@ namespace CompareDocs
 				}
 				if(txtBcc.Text.Trim()!="")
 				{
-					string strBcc = (txtBcc.Text).ToString();
+					string strBcc = txtBcc.Text;
 					if(Validate(strBcc)==true)
 						msg.Bcc = strBcc;
 					else
@@ -400,7 +400,7 @@ namespace CompareDocs
 						return;
 				}
 
-				msg.Subject=(txtSub.Text).ToString();
+				msg.Subject=txtSub.Text;
 			
 				if(txtBody.Text.Trim()=="")
 				{
@@ -409,10 +409,10 @@ namespace CompareDocs
 						return;
 				}
 				
-				msg.Body=(txtBody.Text).ToString();
+				msg.Body=txtBody.Text;
 				// The owner must be a CompareDocsMain, which supplies the processed paths, sender,
 				// server settings and report generator.
-				CompareDocsMain rd = (CompareDocsMain)this.Owner;
+				CompareDocsMain objMain = (CompareDocsMain)this.Owner;
 				msg.From = from;
 				
 				if(ckBxSf.Checked)
@@ -420,9 +420,9 @@ namespace CompareDocs
 
 				if(ckBxPf.Checked)
 				{	
-					for (int i = 0; i < rd.ProcessedFilePath.Length; i++)
+					for (int i = 0; i < objMain.ProcessedFilePath.Length; i++)
 					{
-						msg.Attachments.Add(new MailAttachment(rd.ProcessedFilePath[i]));
+						msg.Attachments.Add(new MailAttachment(objMain.ProcessedFilePath[i]));
 					}
 				}
 
@@ -433,7 +433,7 @@ namespace CompareDocs
 					// deleted again after sending.
 					strSummaryReport=General.FolderPath(Environment.SpecialFolder.InternetCache);
 					strSummaryReport=strSummaryReport.Substring(0,strSummaryReport.LastIndexOf("\\"))+"\\Temp\\"+"SummaryReport.txt";
-					if(rd.GenerateSummaryReport(strSummaryReport)==true)
+					if(objMain.GenerateSummaryReport(strSummaryReport)==true)
 					{
 						msg.Attachments.Add(new MailAttachment(strSummaryReport));
 					}
@@ -486,24 +486,24 @@ namespace CompareDocs
 
 		private bool Validate(string str)
 		{
-			int iOfc=str.IndexOf(';');
+			int iSemicolon=str.IndexOf(';');
 			int iLast = 0;
-			bool iStatus = true;
-			while(iOfc!=-1)
+			bool bStatus = true;
+			while(iSemicolon!=-1)
 			{
-				if(false == ValidateAddress(str.Substring(iLast,iOfc-iLast).Trim()))
+				if(false == ValidateAddress(str.Substring(iLast,iSemicolon-iLast).Trim()))
 				{
-					iStatus = false;
-					return iStatus;
+					bStatus = false;
+					return bStatus;
 				}
-				iLast = iOfc+1;
-				iOfc=str.IndexOf(';',iOfc+1);
+				iLast = iSemicolon+1;
+				iSemicolon=str.IndexOf(';',iSemicolon+1);
 			}
-			string strtemp = str.Substring(str.LastIndexOf(';')+1).Trim();
-			if(strtemp != "")
-				if(false == ValidateAddress(strtemp))
-					iStatus = false;
-			return iStatus;
+			string sLast = str.Substring(str.LastIndexOf(';')+1).Trim();
+			if(sLast != "")
+				if(false == ValidateAddress(sLast))
+					bStatus = false;
+			return bStatus;
 		}
 		
 		private void btnCancel_Click(object sender, System.EventArgs e)
@@ -519,37 +519,37 @@ namespace CompareDocs
 		public static bool ValidateAddress(string str)
 		{
 			str = str.Trim();
-			char cs = '@';
-			char cs1 = '.';
-			byte cprimp = (byte)(str.IndexOf(cs));
-			byte temp = (byte)(str.Length);
+			char cAt = '@';
+			char cDot = '.';
+			byte iAt = (byte)(str.IndexOf(cAt));
+			byte iLength = (byte)(str.Length);
 			
 			if(str.Trim()=="")
 				return true;
 			else
 			{
-				if(str.IndexOf(cs)==-1 || str.IndexOf(cs)==0 || str.IndexOf(cs)==temp)
+				if(str.IndexOf(cAt)==-1 || str.IndexOf(cAt)==0 || str.IndexOf(cAt)==iLength)
 					return false;
-				if(str.IndexOf(cs1)==-1 || str.IndexOf(cs1)==0 || str.IndexOf(cs1)==temp)
+				if(str.IndexOf(cDot)==-1 || str.IndexOf(cDot)==0 || str.IndexOf(cDot)==iLength)
 					return false;
-				if(str.IndexOf(cs,cprimp+1)!= -1)
+				if(str.IndexOf(cAt,iAt+1)!= -1)
 					return false;
-				if(str.IndexOf(cs1,cprimp+1)==-1)
+				if(str.IndexOf(cDot,iAt+1)==-1)
 					return false;
 				if(str.IndexOf(' ')==-1)
 				{
-					if(str[cprimp+1]==cs1||str[cprimp-1]==cs1)
+					if(str[iAt+1]==cDot||str[iAt-1]==cDot)
 						return false;
-					string strt=str.Substring(0,cprimp);
-					for(int i=0;i<cprimp;i++)
+					string sName=str.Substring(0,iAt);
+					for(int i=0;i<iAt;i++)
 					{
-						if(((byte)strt[i]<48)||(byte)strt[i]>57)
+						if(((byte)sName[i]<48)||(byte)sName[i]>57)
 						{
-							if(((byte)strt[i]<65)||(byte)strt[i]>90)
+							if(((byte)sName[i]<65)||(byte)sName[i]>90)
 							{
-								if(((byte)strt[i]<97)||((byte)strt[i]>122))
+								if(((byte)sName[i]<97)||((byte)sName[i]>122))
 								{
-									if(strt[i]!=cs1 && str[(byte)i]!='_')
+									if(sName[i]!=cDot && str[i]!='_')
 										return false;
 								}
 							}
@@ -561,17 +561,17 @@ namespace CompareDocs
 						if(str[i]=='.' && str[i+1]=='.')
 							return false;
 					}
-					string strpart2=str.Substring(cprimp+1);
-					for(int i=0;i<strpart2.Length;i++)
+					string sDomain=str.Substring(iAt+1);
+					for(int i=0;i<sDomain.Length;i++)
 					{
-						if(((byte)strpart2[i]<48)||(byte)strpart2[i]>57)
+						if(((byte)sDomain[i]<48)||(byte)sDomain[i]>57)
 						{
-							if(((byte)strpart2[i]<65)||(byte)strpart2[i]>90)
+							if(((byte)sDomain[i]<65)||(byte)sDomain[i]>90)
 							{
-								if(((byte)strpart2[i]<97)||((byte)strpart2[i]>122))
+								if(((byte)sDomain[i]<97)||((byte)sDomain[i]>122))
 								{
 									
-									if(strpart2[i]!=cs1 && strpart2[i]!='_')
+									if(sDomain[i]!=cDot && sDomain[i]!='_')
 										return false;//char part
 								}
 							}
@@ -588,14 +588,14 @@ namespace CompareDocs
 
 		private void frmMail_Load(object sender, System.EventArgs e)
 		{
-			CompareDocsMain rd = (CompareDocsMain)this.Owner;
+			CompareDocsMain objMain = (CompareDocsMain)this.Owner;
 			// Errors while filling the labels are swallowed, so the mail settings below are still
 			// loaded.
 			try
 			{
 				ckBxSmr.Text="      SummaryReport.txt";
 				ckBxSf.Text = FileName(source);
-				if (rd.ProcessedFilePath.Length > 1)
+				if (objMain.ProcessedFilePath.Length > 1)
 					ckBxPf.Text="      {All Processed Files}";
 				else
 					ckBxPf.Text = FileName(sProcessed);
@@ -604,20 +604,20 @@ namespace CompareDocs
 				lblSF.Text="(Source File - "+FileSize(source)+")";
 				// With several processed files, the size shown is that of merge.html or merge.txt
 				// in the Temp folder. The choice depends on the first path's extension.
-				if (rd.ProcessedFilePath.Length > 1)
+				if (objMain.ProcessedFilePath.Length > 1)
 				{
-					string strextn=rd.ProcessedFilePath[0].ToString();
+					string strextn=objMain.ProcessedFilePath[0];
 					strextn=strextn.Substring(strextn.LastIndexOf('.'));
-					string def = General.FolderPath(Environment.SpecialFolder.InternetCache);
+					string sMergePath = General.FolderPath(Environment.SpecialFolder.InternetCache);
 					if (strextn==".htm" || strextn == ".html")
 					{
-						def=def.Substring(0,def.LastIndexOf("\\"))+"\\Temp\\"+"merge.html";
+						sMergePath=sMergePath.Substring(0,sMergePath.LastIndexOf("\\"))+"\\Temp\\"+"merge.html";
 					}
 					else
 					{
-						def=def.Substring(0,def.LastIndexOf("\\"))+"\\Temp\\"+"merge.txt";
+						sMergePath=sMergePath.Substring(0,sMergePath.LastIndexOf("\\"))+"\\Temp\\"+"merge.txt";
 					}
-					lblPF.Text="(Processed File - "+FileSize(def)+")";
+					lblPF.Text="(Processed File - "+FileSize(sMergePath)+")";
 				}
 				else
 					lblPF.Text="(Processed File - "+FileSize(sProcessed)+")";
@@ -632,13 +632,13 @@ namespace CompareDocs
 			}
 			catch
 			{}
-			this.from=rd.From;
-			this.mServer=rd.MailServer;
-			this.mPwd=rd.MailPwd;
-			this.mAcctName=rd.AccountName;
+			this.from=objMain.From;
+			this.mServer=objMain.MailServer;
+			this.mPwd=objMain.MailPwd;
+			this.mAcctName=objMain.AccountName;
 			// Without Bcc, the subject, attachment row, mail body and buttons move up by about 27
 			// pixels to close the gap, and the form shrinks to match.
-			if(rd.Bcc==false)
+			if(objMain.Bcc==false)
 			{
 				txtBcc.Visible=false;
 				lblBcc.Visible=false;
@@ -661,7 +661,7 @@ namespace CompareDocs
                 this.ClientSize = new System.Drawing.Size(718, 420);
 			}
 			// Three blank lines come before the signature, so typing starts above it.
-			txtBody.Text = "\r\n\r\n\r\n"+rd.Signature;
+			txtBody.Text = "\r\n\r\n\r\n"+objMain.Signature;
 			txtSub.Text="CompareDocs - Summary Report";
 		}
 		private string FileSize(string filePath)
@@ -675,16 +675,16 @@ namespace CompareDocs
 				if(objFileInfo.Length > (kb*kb))
 				{
 					short size=(short)(objFileInfo.Length/(kb*kb));
-					return System.Convert.ToString("")+size+" MB";
+					return size+" MB";
 				}
 				else if(objFileInfo.Length>=kb)
 				{
 					short size=(short)(objFileInfo.Length/(kb));
-					return System.Convert.ToString("")+size+" KB";
+					return size+" KB";
 				}
 				else if(objFileInfo.Length < kb)
 				{
-					return System.Convert.ToString("")+objFileInfo.Length+" B";
+					return objFileInfo.Length+" B";
 				}
 				return "";
 			}
