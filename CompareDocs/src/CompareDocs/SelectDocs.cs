@@ -31,7 +31,7 @@ namespace CompareDocs
 		/// </summary>
 		private object ProcessFilePath;
 		private object oWordDoc = null;
-		private object o1 = null;
+		private object oNull = null;
 		internal PictureBox pictureBox3;
 		/// <summary> 
 		/// Required designer variable.
@@ -263,21 +263,21 @@ namespace CompareDocs
 			System.Windows.Forms.DialogResult dRecord = filMain.ShowDialog();
 			if(dRecord == System.Windows.Forms.DialogResult.OK)
 			{
-				string Strtemp="";
+				string sFirstFile="";
 				// The first entry in the list fixes the file kind. "htm" and "html" count as one
 				// kind, and other kinds must match exactly. A doc or rtf file can only be the sole
 				// entry. Files added before a rejected one stay in the list.
 				for(int i=0;i< this.filMain.FileNames.Length;i++)
 				{
 					if(lstFileList.Items.Count>0)
-						Strtemp = ((lstFileList.Items[0].ToString().Substring(lstFileList.Items[0].ToString().LastIndexOf(".")+1)).ToLower());
+						sFirstFile = ((lstFileList.Items[0].ToString().Substring(lstFileList.Items[0].ToString().LastIndexOf(".")+1)).ToLower());
 					
 					if(lstFileList.Items.Count <=0)
 					{
 						lstFileList.Items.Add(this.filMain.FileNames[i]);
-						Strtemp = ((this.filMain.FileNames[0].Substring(this.filMain.FileNames[0].LastIndexOf(".")+1)).ToLower());
+						sFirstFile = ((this.filMain.FileNames[0].Substring(this.filMain.FileNames[0].LastIndexOf(".")+1)).ToLower());
 					}
-					else if(Strtemp == "htm" || Strtemp == "html")
+					else if(sFirstFile == "htm" || sFirstFile == "html")
 					{
 						string sCurFile = ((this.filMain.FileNames[i].Substring(this.filMain.FileNames[i].LastIndexOf(".")+1)).ToLower());
 						if(sCurFile == "htm" || sCurFile == "html")
@@ -299,7 +299,7 @@ namespace CompareDocs
 							return;
 						}
 
-						if(Strtemp != sCurFile)
+						if(sFirstFile != sCurFile)
 						{
 							MessageBox.Show("Please Select Same File Type!",
 								"Error",MessageBoxButtons.OK,MessageBoxIcon.Error);
@@ -477,7 +477,7 @@ namespace CompareDocs
 						// Navigate2 returns before the document is loaded. The loop pumps messages
 						// until READYSTATE_COMPLETE so that Document can then be cast to
 						// Word.Document. This handler does not return until the viewer completes.
-						this.ofrmMain.axWebBrowser1.Navigate2(ref oWordDoc,ref o1,ref o1,ref o1,ref o1);
+						this.ofrmMain.axWebBrowser1.Navigate2(ref oWordDoc,ref oNull,ref oNull,ref oNull,ref oNull);
 
 						while(this.ofrmMain.axWebBrowser1.ReadyState != tagREADYSTATE.READYSTATE_COMPLETE)
 						{
@@ -489,7 +489,7 @@ namespace CompareDocs
 							// ".rtf" and ".doc" are removed wherever they occur, then "D.doc" is
 							// appended. For example "...\ab12.doc" becomes "...\ab12D.doc".
 							object Dummy = oWordDoc.ToString().Replace(".rtf","").Replace(".doc","") + "D.doc";
-							this.ofrmMain.axWebBrowser2.Navigate2(ref Dummy,ref o1,ref o1,ref o1,ref o1);
+							this.ofrmMain.axWebBrowser2.Navigate2(ref Dummy,ref oNull,ref oNull,ref oNull,ref oNull);
 
 							while(this.ofrmMain.axWebBrowser2.ReadyState != tagREADYSTATE.READYSTATE_COMPLETE)
 							{
@@ -528,16 +528,16 @@ namespace CompareDocs
 						this.ofrmMain.sProcessedLabel =null;
 						this.ofrmMain.lblprocessedFile.Text ="     Processed File:";
 			
-						object o8;
-						o8 ="about:blank";
-						object o2;
-						o2 =null;
+						object oBlank;
+						oBlank ="about:blank";
+						object oEmpty;
+						oEmpty =null;
 						this.ofrmMain.axWebBrowser1.Dispose();
 						this.ofrmMain.InitAxWebBrowser();
-						this.ofrmMain.axWebBrowser1.Navigate2(ref o8,ref o2,ref o2,ref o2,ref o2);
+						this.ofrmMain.axWebBrowser1.Navigate2(ref oBlank,ref oEmpty,ref oEmpty,ref oEmpty,ref oEmpty);
 						this.ofrmMain.browProcessed.Dispose();
 						this.ofrmMain.InitBrowProcessed();
-						this.ofrmMain.browProcessed.Navigate2(ref o8,ref o2,ref o2,ref o2,ref o2);
+						this.ofrmMain.browProcessed.Navigate2(ref oBlank,ref oEmpty,ref oEmpty,ref oEmpty,ref oEmpty);
 						System.Windows.Forms.MessageBox.Show("Opening of document '" + this.txtFilePath.Text + "' failed",
 							"Error",MessageBoxButtons.OK,MessageBoxIcon.Error);
 						this.ofrmMain.ActivateControls(false);
@@ -546,12 +546,12 @@ namespace CompareDocs
 				}
 				catch(Exception ex)
 				{
-					o1 = null;
+					oNull = null;
 					oWordDoc = "about:blank";
 					this.ofrmMain.NewWddoc = null;
 					this.ofrmMain.browProcessed.Dispose();
 					this.ofrmMain.InitBrowProcessed();
-					this.ofrmMain.browProcessed.Navigate2(ref oWordDoc,ref o1,ref o1,ref o1,ref o1);
+					this.ofrmMain.browProcessed.Navigate2(ref oWordDoc,ref oNull,ref oNull,ref oNull,ref oNull);
 					System.Windows.Forms.MessageBox.Show(ex.Message,
 						"Error",MessageBoxButtons.OK,MessageBoxIcon.Error);
 				}
@@ -572,7 +572,7 @@ namespace CompareDocs
 		{
 			try
 				{
-					int npreFile = -1;
+					int iPreviousFile = -1;
 					string sTempSummaryPath;
 					sTempSummaryPath = General.FolderPath(Environment.SpecialFolder.InternetCache);
 					sTempSummaryPath = sTempSummaryPath.Substring(0,sTempSummaryPath.LastIndexOf("\\"))+"\\Temp\\";
@@ -588,28 +588,28 @@ namespace CompareDocs
 					//Remove previous file entry
 					if((sPreviousFile != null) && (sPreviousFile != ""))
 					{
-						XmlNodeList xmlnodelst2 = xmldoc.DocumentElement.SelectNodes("//File");
-						for(int i =0;i<xmlnodelst2.Count;i++)
+						XmlNodeList xmlFileList = xmldoc.DocumentElement.SelectNodes("//File");
+						for(int i =0;i<xmlFileList.Count;i++)
 						{
-							if(xmlnodelst2[i].InnerText==sPreviousFile)
+							if(xmlFileList[i].InnerText==sPreviousFile)
 							{
-								npreFile = i;
+								iPreviousFile = i;
 							}
 						}
-						xmldoc.DocumentElement.ChildNodes.Item(1).RemoveChild(xmldoc.DocumentElement.ChildNodes.Item(1).ChildNodes[npreFile]);
+						xmldoc.DocumentElement.ChildNodes.Item(1).RemoveChild(xmldoc.DocumentElement.ChildNodes.Item(1).ChildNodes[iPreviousFile]);
 					}
-					XmlNode xmlnode1 = xmldoc.CreateNode(System.Xml.XmlNodeType.Element ,"File",xmldoc.NamespaceURI);
-					xmlnode1.InnerText = sCurrentFile;
+					XmlNode xmlFile = xmldoc.CreateNode(System.Xml.XmlNodeType.Element ,"File",xmldoc.NamespaceURI);
+					xmlFile.InnerText = sCurrentFile;
 
 					// An empty name (a text or HTML processed file) only removes the previous entry.
 					if(sCurrentFile != "")
-						xmldoc.DocumentElement.ChildNodes.Item(1).AppendChild(xmlnode1);
+						xmldoc.DocumentElement.ChildNodes.Item(1).AppendChild(xmlFile);
 					
 					if(this.ofrmMain.axWebBrowser2.LocationURL =="")
 					{
-						xmlnode1 = xmldoc.CreateNode(System.Xml.XmlNodeType.Element ,"File",xmldoc.NamespaceURI);
-						xmlnode1.InnerText = sCurrentFile.Replace(".rtf","").Replace(".doc","") + "D.doc";
-						xmldoc.DocumentElement.ChildNodes.Item(1).AppendChild(xmlnode1);
+						xmlFile = xmldoc.CreateNode(System.Xml.XmlNodeType.Element ,"File",xmldoc.NamespaceURI);
+						xmlFile.InnerText = sCurrentFile.Replace(".rtf","").Replace(".doc","") + "D.doc";
+						xmldoc.DocumentElement.ChildNodes.Item(1).AppendChild(xmlFile);
 					}
 
 					xmldoc.Save(sTempSummaryPath + "Option.xml");
@@ -633,140 +633,131 @@ namespace CompareDocs
 		}
 		/// <summary>
 		/// Only the first list entry drives the copy and the titles. Text and HTML keep the path
-		/// set by MergeProcessFiles.
+		/// set by MergeProcessFiles. A file that cannot be copied or loaded fails the whole Open:
+		/// cmdOK_Click clears both viewers and reports it, instead of going on to "Done".
 		/// </summary>
 		private void LoadHtml()
 		{
-			try
+			string ProcessedFile = this.lstFileList.Items[0].ToString();
+			string PreviousProcessedFile = this.ofrmMain.browProcessed.LocationURL;
+				
+			string sTempSummaryPath;
+			sTempSummaryPath = General.FolderPath(Environment.SpecialFolder.InternetCache);
+			sTempSummaryPath = sTempSummaryPath.Substring(0,sTempSummaryPath.LastIndexOf("\\"))+"\\Temp\\";
+			System.IO.FileAttributes FileAttribs = System.IO.FileAttributes.ReadOnly;
+			// Word copies alternate between "tempPro" and "tempPro1". The new copy therefore
+			// never takes the name of the file the viewer still has open; that older copy is
+			// deleted only after the new one has loaded.
+			if(ProcessedFile.ToLower().EndsWith(".doc"))
 			{
-				string ProcessedFile = this.lstFileList.Items[0].ToString();
-				string PreviousProcessedFile = this.ofrmMain.browProcessed.LocationURL;
-					
-				string sTempSummaryPath;
-				sTempSummaryPath = General.FolderPath(Environment.SpecialFolder.InternetCache);
-				sTempSummaryPath = sTempSummaryPath.Substring(0,sTempSummaryPath.LastIndexOf("\\"))+"\\Temp\\";
-				System.IO.FileAttributes FileAttribs = System.IO.FileAttributes.ReadOnly;
-				// Word copies alternate between "tempPro" and "tempPro1". The new copy therefore
-				// never takes the name of the file the viewer still has open; that older copy is
-				// deleted only after the new one has loaded.
-				if(ProcessedFile.ToLower().EndsWith(".doc"))
+				// The viewer reports a file URL, so the temp path is put in that form before
+				// comparing: spaces become "%20" and backslashes become "/".
+				if(PreviousProcessedFile != "file:///" + sTempSummaryPath.Replace(" ","%20").Replace("\\","/")+
+					this.ofrmMain.sGuid + "tempPro.doc")
 				{
-					// The viewer reports a file URL, so the temp path is put in that form before
-					// comparing: spaces become "%20" and backslashes become "/".
-					if(PreviousProcessedFile != "file:///" + sTempSummaryPath.Replace(" ","%20").Replace("\\","/")+
-						this.ofrmMain.sGuid + "tempPro.doc")
-					{
-						System.IO.File.Copy(ProcessedFile,sTempSummaryPath+this.ofrmMain.sGuid + "tempPro.doc",true);
-						oWordDoc = sTempSummaryPath+this.ofrmMain.sGuid + "tempPro.doc";
-					}
-					else
-					{
-						System.IO.File.Copy(ProcessedFile,sTempSummaryPath+this.ofrmMain.sGuid + "tempPro1.doc",true);
-						oWordDoc = sTempSummaryPath+this.ofrmMain.sGuid + "tempPro1.doc";
-					}
-					ProcessFilePath = oWordDoc;
-					System.IO.File.SetAttributes(oWordDoc.ToString(),FileAttribs);							
-				}
-					
-				else if(ProcessedFile.ToLower().EndsWith(".rtf"))
-				{
-					if(PreviousProcessedFile != "file:///" + sTempSummaryPath.Replace(" ","%20").Replace("\\","/")+
-							this.ofrmMain.sGuid + "tempPro.rtf")
-					{
-						System.IO.File.Copy(ProcessedFile,sTempSummaryPath+this.ofrmMain.sGuid + "tempPro.rtf",true);
-						oWordDoc = sTempSummaryPath+this.ofrmMain.sGuid + "tempPro.rtf";
-					}
-					else
-					{
-						System.IO.File.Copy(ProcessedFile,sTempSummaryPath+this.ofrmMain.sGuid + "tempPro1.rtf",true);
-						oWordDoc = sTempSummaryPath+this.ofrmMain.sGuid + "tempPro1.rtf";
-					}
-					ProcessFilePath = oWordDoc;
-					System.IO.File.SetAttributes(oWordDoc.ToString(),FileAttribs);							
-				}
-				if(this.ofrmMain.NewBrowseDoc != null)
-				{
-					try
-					{
-						this.ofrmMain.browProcessed.Dispose();
-						this.ofrmMain.InitBrowProcessed();
-						this.ofrmMain.NewBrowseDoc = null;					
-					}
-					catch{}
-				}
-				this.ofrmMain.browProcessed.Navigate2(ref ProcessFilePath,ref o1,ref o1,ref o1,ref o1);
-
-				while(this.ofrmMain.browProcessed.ReadyState != tagREADYSTATE.READYSTATE_COMPLETE)
-				{
-					Application.DoEvents();
-				}
-				if((oWordDoc.ToString().ToLower().EndsWith(".doc")) || (oWordDoc.ToString().ToLower().EndsWith(".rtf")))
-				{
-					FileAttribs = System.IO.FileAttributes.Normal;
-					System.IO.File.SetAttributes(oWordDoc.ToString(),FileAttribs);
-				}
-
-				// Option.xml gets the new Word copy and loses the old one. For a non-Word
-				// processed file, only the old copy is removed.
-				if(PreviousProcessedFile.ToLower().EndsWith(".doc") || PreviousProcessedFile.ToLower().EndsWith(".rtf"))
-				{
-					try
-					{
-						string PreviousFile = PreviousProcessedFile.Substring(PreviousProcessedFile.IndexOf("///") + 3).Replace("%20"," ").Replace("/","\\");
-						if(System.IO.File.Exists(PreviousFile))
-							System.IO.File.Delete(PreviousFile);
-						if(ProcessFilePath.ToString().ToLower().EndsWith(".doc") || ProcessFilePath.ToString().ToLower().EndsWith(".rtf"))
-							WriteXML(ProcessFilePath.ToString(),PreviousFile);
-						else
-							WriteXML("",PreviousFile);
-					}
-					catch{}
+					System.IO.File.Copy(ProcessedFile,sTempSummaryPath+this.ofrmMain.sGuid + "tempPro.doc",true);
+					oWordDoc = sTempSummaryPath+this.ofrmMain.sGuid + "tempPro.doc";
 				}
 				else
 				{
-					if(ProcessFilePath.ToString().ToLower().EndsWith(".doc") || ProcessFilePath.ToString().ToLower().EndsWith(".rtf"))
-						WriteXML(ProcessFilePath.ToString(),"");
+					System.IO.File.Copy(ProcessedFile,sTempSummaryPath+this.ofrmMain.sGuid + "tempPro1.doc",true);
+					oWordDoc = sTempSummaryPath+this.ofrmMain.sGuid + "tempPro1.doc";
 				}
-				string ClientFilePath=this.txtFilePath.Text.Trim().Substring(this.txtFilePath.Text.ToString().LastIndexOf(@"\")+1);
-				string ProcessedFileTitle = this.lstFileList.Items[0].ToString().Substring(this.lstFileList.Items[0].ToString().LastIndexOf(@"\")+1);
-				this.ofrmMain.sProcessedLabel = this.lstFileList.Items[0].ToString();
-								
-				if(ProcessedFileTitle.ToLower().EndsWith(".doc") || ProcessedFileTitle.ToLower().EndsWith(".rtf"))
-				{
-					try
-					{
-						Word.Document oForLoadWord;
-						oForLoadWord = (Word.Document)this.ofrmMain.browProcessed.Document;					
-						if(!this.ofrmMain.ObjectInit(ref oForLoadWord,'P'))
-							return;
-					}
-					catch
-					{
-						this.ofrmMain.axWebBrowser1.Dispose();
-						this.ofrmMain.browProcessed.Dispose();
-					}
-				}
+				ProcessFilePath = oWordDoc;
+				System.IO.File.SetAttributes(oWordDoc.ToString(),FileAttribs);							
+			}
 				
-				this.ofrmMain.Text = " ["+ClientFilePath+ "][" + ProcessedFileTitle + "]-CompareDocs v1.13.5" + this.ofrmMain.ProdCategory;
-				string Cliend;
-				string Pro;
-				Pro="     ";
-				Cliend = Pro + "Source File:"+this.txtFilePath.Text.Trim();
-				this.ofrmMain.sClientLabel = Cliend;
-				this.ofrmMain.lblClient.Text = Cliend;
-
-				Pro = Pro + "Processed File:" + this.lstFileList.Items[0].ToString();
-				this.ofrmMain.sProcessedLabel = Pro;
-
-				this.ofrmMain.lblprocessedFile.Text = Pro;
-
-			}
-			catch
+			else if(ProcessedFile.ToLower().EndsWith(".rtf"))
 			{
-				// A processed file that cannot be copied or loaded fails the whole Open: cmdOK_Click
-				// clears both viewers and reports it, instead of going on to "Done".
-				throw;
+				if(PreviousProcessedFile != "file:///" + sTempSummaryPath.Replace(" ","%20").Replace("\\","/")+
+						this.ofrmMain.sGuid + "tempPro.rtf")
+				{
+					System.IO.File.Copy(ProcessedFile,sTempSummaryPath+this.ofrmMain.sGuid + "tempPro.rtf",true);
+					oWordDoc = sTempSummaryPath+this.ofrmMain.sGuid + "tempPro.rtf";
+				}
+				else
+				{
+					System.IO.File.Copy(ProcessedFile,sTempSummaryPath+this.ofrmMain.sGuid + "tempPro1.rtf",true);
+					oWordDoc = sTempSummaryPath+this.ofrmMain.sGuid + "tempPro1.rtf";
+				}
+				ProcessFilePath = oWordDoc;
+				System.IO.File.SetAttributes(oWordDoc.ToString(),FileAttribs);							
 			}
+			if(this.ofrmMain.NewBrowseDoc != null)
+			{
+				try
+				{
+					this.ofrmMain.browProcessed.Dispose();
+					this.ofrmMain.InitBrowProcessed();
+					this.ofrmMain.NewBrowseDoc = null;					
+				}
+				catch{}
+			}
+			this.ofrmMain.browProcessed.Navigate2(ref ProcessFilePath,ref oNull,ref oNull,ref oNull,ref oNull);
+
+			while(this.ofrmMain.browProcessed.ReadyState != tagREADYSTATE.READYSTATE_COMPLETE)
+			{
+				Application.DoEvents();
+			}
+			if((oWordDoc.ToString().ToLower().EndsWith(".doc")) || (oWordDoc.ToString().ToLower().EndsWith(".rtf")))
+			{
+				FileAttribs = System.IO.FileAttributes.Normal;
+				System.IO.File.SetAttributes(oWordDoc.ToString(),FileAttribs);
+			}
+
+			// Option.xml gets the new Word copy and loses the old one. For a non-Word
+			// processed file, only the old copy is removed.
+			if(PreviousProcessedFile.ToLower().EndsWith(".doc") || PreviousProcessedFile.ToLower().EndsWith(".rtf"))
+			{
+				try
+				{
+					string PreviousFile = PreviousProcessedFile.Substring(PreviousProcessedFile.IndexOf("///") + 3).Replace("%20"," ").Replace("/","\\");
+					if(System.IO.File.Exists(PreviousFile))
+						System.IO.File.Delete(PreviousFile);
+					if(ProcessFilePath.ToString().ToLower().EndsWith(".doc") || ProcessFilePath.ToString().ToLower().EndsWith(".rtf"))
+						WriteXML(ProcessFilePath.ToString(),PreviousFile);
+					else
+						WriteXML("",PreviousFile);
+				}
+				catch{}
+			}
+			else
+			{
+				if(ProcessFilePath.ToString().ToLower().EndsWith(".doc") || ProcessFilePath.ToString().ToLower().EndsWith(".rtf"))
+					WriteXML(ProcessFilePath.ToString(),"");
+			}
+			string ClientFilePath=this.txtFilePath.Text.Trim().Substring(this.txtFilePath.Text.LastIndexOf(@"\")+1);
+			string ProcessedFileTitle = this.lstFileList.Items[0].ToString().Substring(this.lstFileList.Items[0].ToString().LastIndexOf(@"\")+1);
+			this.ofrmMain.sProcessedLabel = this.lstFileList.Items[0].ToString();
+							
+			if(ProcessedFileTitle.ToLower().EndsWith(".doc") || ProcessedFileTitle.ToLower().EndsWith(".rtf"))
+			{
+				try
+				{
+					Word.Document oForLoadWord;
+					oForLoadWord = (Word.Document)this.ofrmMain.browProcessed.Document;					
+					if(!this.ofrmMain.ObjectInit(ref oForLoadWord,'P'))
+						return;
+				}
+				catch
+				{
+					this.ofrmMain.axWebBrowser1.Dispose();
+					this.ofrmMain.browProcessed.Dispose();
+				}
+			}
+			
+			this.ofrmMain.Text = " ["+ClientFilePath+ "][" + ProcessedFileTitle + "]-CompareDocs v1.13.5" + this.ofrmMain.ProdCategory;
+			string sClient;
+			string sProcessed;
+			sProcessed="     ";
+			sClient = sProcessed + "Source File:"+this.txtFilePath.Text.Trim();
+			this.ofrmMain.sClientLabel = sClient;
+			this.ofrmMain.lblClient.Text = sClient;
+
+			sProcessed = sProcessed + "Processed File:" + this.lstFileList.Items[0].ToString();
+			this.ofrmMain.sProcessedLabel = sProcessed;
+
+			this.ofrmMain.lblprocessedFile.Text = sProcessed;
 		}
 
 		/// <summary>
