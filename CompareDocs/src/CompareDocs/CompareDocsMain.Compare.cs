@@ -42,17 +42,17 @@ namespace CompareDocs
                     // Header and footer page numbers are mutually exclusive here; footer wins when
                     // both are set.
                     if (IgnorePageNumberFooter)
-                        GNO.ReplacePageNoFooter(ref sbTextfile);
+                        objGen.ReplacePageNoFooter(ref sbTextfile);
                     else if (IgnorePageNumberHeader)
-                        GNO.ReplacePageNoHeader(ref sbTextfile);
+                        objGen.ReplacePageNoHeader(ref sbTextfile);
                     if (Skip)
-                        GNO.Skip(ref sbTextfile, TextToSkip);
-                    GNO.FilterTxtFileText(ref sbTextfile);
+                        objGen.Skip(ref sbTextfile, TextToSkip);
+                    objGen.FilterTxtFileText(ref sbTextfile);
                     // The length is taken after filtering but before tags are removed and spaces
                     // added, so it counts the text as shown.
                     LenOfProcessFile = sbTextfile.Length;
-                    GNO.FilterTags(ref sbTextfile, ref aHTMLTags);
-                    GNO.AddSpacesInSpacialSymbols(ref sbTextfile);
+                    objGen.FilterTags(ref sbTextfile, ref aHTMLTags);
+                    objGen.AddSpacesInSpacialSymbols(ref sbTextfile);
                     ProText = sbTextfile.ToString();
                     sbTextfile = null;
                 }
@@ -60,10 +60,10 @@ namespace CompareDocs
                 {
                     StringBuilder sbHtml = new StringBuilder(sProcessText);
                     if (Skip)
-                        GNO.Skip(ref sbHtml, TextToSkip);
-                    GNO.FilterHTMLText(ref sbHtml);
+                        objGen.Skip(ref sbHtml, TextToSkip);
+                    objGen.FilterHTMLText(ref sbHtml);
                     LenOfProcessFile = sbHtml.Length;
-                    GNO.AddSpacesInSpacialSymbols(ref sbHtml);
+                    objGen.AddSpacesInSpacialSymbols(ref sbHtml);
                     ProText = sbHtml.ToString();
                     sbHtml = null;
                 }
@@ -84,23 +84,23 @@ namespace CompareDocs
                 // Dashes, underscores, dot leaders and equals runs get the same treatment on both
                 // texts, so neither side has characters the other lacks; a negative setting leaves
                 // that character alone.
-                GNO.ReplaceHypen(ref orgText, IgnoreNoOfDashes);
-                GNO.ReplaceHypen(ref ProText, IgnoreNoOfDashes);
+                objGen.ReplaceHypen(ref orgText, IgnoreNoOfDashes);
+                objGen.ReplaceHypen(ref ProText, IgnoreNoOfDashes);
 
                 if (IgnoreNoOfUnderScore >= 0)
                 {
-                    GNO.ReplaceChar(ref orgText, IgnoreNoOfUnderScore, "_");
-                    GNO.ReplaceChar(ref ProText, IgnoreNoOfUnderScore, "_");
+                    objGen.ReplaceChar(ref orgText, IgnoreNoOfUnderScore, "_");
+                    objGen.ReplaceChar(ref ProText, IgnoreNoOfUnderScore, "_");
                 }
                 if (IgnoreNoOfDotLeader >= 0)
                 {
-                    GNO.ReplaceChar(ref orgText, IgnoreNoOfDotLeader, ".");
-                    GNO.ReplaceChar(ref ProText, IgnoreNoOfDotLeader, ".");
+                    objGen.ReplaceChar(ref orgText, IgnoreNoOfDotLeader, ".");
+                    objGen.ReplaceChar(ref ProText, IgnoreNoOfDotLeader, ".");
                 }
                 if (IgnoreNoOfEquals >= 0)
                 {
-                    GNO.ReplaceChar(ref orgText, IgnoreNoOfEquals, "=");
-                    GNO.ReplaceChar(ref ProText, IgnoreNoOfEquals, "=");
+                    objGen.ReplaceChar(ref orgText, IgnoreNoOfEquals, "=");
+                    objGen.ReplaceChar(ref ProText, IgnoreNoOfEquals, "=");
                 }
 
                 // VarInit runs before the dialog opens, so the texts must already be normalized at
@@ -219,7 +219,7 @@ namespace CompareDocs
         }
 
         #region Extracting the data from Word document
-        private StringBuilder ExtractData(ref Word.Document WordDocument, char What)
+        private StringBuilder ExtractData(ref Word.Document WordDocument, char cWhich)
         {
             WordDocument.Activate();
             StringBuilder sb;
@@ -234,7 +234,7 @@ namespace CompareDocs
             if (!WordDocument.ActiveWindow.View.ShowFieldCodes)
                 FieldCodes(false, ref WordDocument);
 
-            GNO.FilterWordText(ref sb);
+            objGen.FilterWordText(ref sb);
 
             // Must run after FilterWordText and before the Excel data is merged in, since the
             // image indexes in aIndex refer to this filtered text.
@@ -243,7 +243,7 @@ namespace CompareDocs
           
             try
             {
-                if (What == 'P')
+                if (cWhich == 'P')
                 {
                     prevTextWithBellChar = sb.ToString();
 
@@ -266,10 +266,10 @@ namespace CompareDocs
                     oEmbedExcel.ConvertEmbedExcelToWordTable();
                 }
                 panMessage.Text = "Reading Excel data...";
-                string sFirstDoc = sb.ToString();
+                string sFirstDoc;
 
                 panMessage.Text = "Integrating Excel data...";
-                if (What == 'P')
+                if (cWhich == 'P')
                     sFirstDoc = oEmbedExcelOfProcess.IntegrateEmbedData(prevTextWithBellChar);
                 else
                     sFirstDoc = oEmbedExcel.IntegrateEmbedData(orgTextWithBellChar);
@@ -289,9 +289,9 @@ namespace CompareDocs
             sb = sb.Replace('\t', ' ');
 
             if (Skip)
-                GNO.Skip(ref sb, TextToSkip);
+                objGen.Skip(ref sb, TextToSkip);
 
-            if (What == 'P')
+            if (cWhich == 'P')
                 prevTextWithBellChar = sb.ToString();
             else
             {
@@ -304,7 +304,7 @@ namespace CompareDocs
                 else
                     iSymbolCount = null;
             }
-            GNO.AddSpacesInSpacialSymbols(ref sb);
+            objGen.AddSpacesInSpacialSymbols(ref sb);
 
             // Char 7 is replaced last so the stored "WithBellChar" copies keep the cell and row
             // markers.
@@ -333,17 +333,17 @@ namespace CompareDocs
             for (int i = 0; i < iRow; i++)
             {
                 // Counts occurrences by how much the text shrinks when the symbol is removed, e.g.
-                // 10 chars, removing two "ab" leaves 6, so (10-6)/2 = 2. This total sizes array1,
+                // 10 chars, removing two "ab" leaves 6, so (10-6)/2 = 2. This total sizes aShift,
                 // one row per replacement.
                 int k = (sbSymbols.Length - sbSymbols.ToString().Replace(symbols[i, 0], "").Length);
                 len += (k / symbols[i, 0].Length);
             }
-            int[,] array1 = new int[len, 2];
+            int[,] aShift = new int[len, 2];
             int[] aIndex = new int[iRow];
             for (int i = 0; i < iRow; i++)
             {
                 if (symbols[i, 0].Length == 1)
-                    aIndex[i] = sbSymbols.ToString().IndexOf((char)Convert.ToChar(symbols[i, 0]));
+                    aIndex[i] = sbSymbols.ToString().IndexOf(Convert.ToChar(symbols[i, 0]));
                 else
                     aIndex[i] = sbSymbols.ToString().IndexOf(symbols[i, 0]);
             }
@@ -363,17 +363,17 @@ namespace CompareDocs
 
                     //Symbols Replacing
                     sbSymbols = sbSymbols.Replace(symbols[k, 0], symbols[k, 1], aIndex[k], symbols[k, 0].Length);
-                    array1[arrayCounter, 0] = aIndex[k];
+                    aShift[arrayCounter, 0] = aIndex[k];
                     // Running total of length change, e.g. replacing a 1-char symbol with "alpha"
                     // adds 4; each row keeps the shift up to and including that replacement.
                     len = len + (symbols[k, 1].Length - symbols[k, 0].Length);
-                    array1[arrayCounter, 1] = len;
+                    aShift[arrayCounter, 1] = len;
                     arrayCounter++;
 
                     //Update the Array
                     UpdateArray(ref aIndex, k, (symbols[k, 1].Length - symbols[k, 0].Length));
                     if (symbols[k, 0].Length == 1)
-                        aIndex[k] = sbSymbols.ToString().IndexOf((char)Convert.ToChar(symbols[k, 0]), aIndex[k] + symbols[k, 1].Length);
+                        aIndex[k] = sbSymbols.ToString().IndexOf(Convert.ToChar(symbols[k, 0]), aIndex[k] + symbols[k, 1].Length);
                     else
                         aIndex[k] = sbSymbols.ToString().IndexOf(symbols[k, 0], aIndex[k] + symbols[k, 1].Length);
 
@@ -395,8 +395,8 @@ namespace CompareDocs
             iSymbolCount = new int[arrayCounter, 2];
             for (int i = 0; i < arrayCounter; i++)
             {
-                iSymbolCount[i, 0] = array1[i, 0];
-                iSymbolCount[i, 1] = array1[i, 1];
+                iSymbolCount[i, 0] = aShift[i, 0];
+                iSymbolCount[i, 1] = aShift[i, 1];
             }
         }
      
@@ -418,7 +418,7 @@ namespace CompareDocs
                         if (aSymbol[i, 0].Length > aSymbol[j, 0].Length)
                         {
                             if (aSymbol[j, 0].Length == 1)
-                                aIndex[j] = sbSymbols.ToString().IndexOf((char)Convert.ToChar(aSymbol[j, 0]), aIndex[j] + aSymbol[i, 0].Length);
+                                aIndex[j] = sbSymbols.ToString().IndexOf(Convert.ToChar(aSymbol[j, 0]), aIndex[j] + aSymbol[i, 0].Length);
                             else
                                 aIndex[j] = sbSymbols.ToString().IndexOf(aSymbol[j, 0], aIndex[j] + aSymbol[i, 0].Length);
                         }
@@ -426,7 +426,7 @@ namespace CompareDocs
                         {
                             if (aSymbol[i, 0].Length == 1)
                             {
-                                aIndex[i] = sbSymbols.ToString().IndexOf((char)Convert.ToChar(aSymbol[i, 0]), aIndex[i] + aSymbol[j, 0].Length);
+                                aIndex[i] = sbSymbols.ToString().IndexOf(Convert.ToChar(aSymbol[i, 0]), aIndex[i] + aSymbol[j, 0].Length);
                                 break;
                             }
                             else

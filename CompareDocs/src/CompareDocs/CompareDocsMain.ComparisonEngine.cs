@@ -160,7 +160,7 @@ namespace CompareDocs
 				return (iWords == 1);
 			if (iSrc + iWords > aSrcKey.Length || iPro + iWords > aProKey.Length)
 				return false;
-			CmpStrMatch = GNO.CheckWords(String.Join(cDelim.ToString(), aSrcKey, iSrc, iWords), String.Join(cDelim.ToString(), aProKey, iPro, iWords));
+			CmpStrMatch = objGen.CheckWords(String.Join(cDelim.ToString(), aSrcKey, iSrc, iWords), String.Join(cDelim.ToString(), aProKey, iPro, iWords));
 			return CmpStrMatch >= iWords;
 		}
 
@@ -221,7 +221,7 @@ namespace CompareDocs
 			while (iEnd < sText.Length && !IsWordBreak(sText[iEnd]))
 				iEnd++;
 			iLength = iEnd - iStart;
-			return GNO.Rspace(sText.Substring(iStart, iLength), cDelim);
+			return objGen.Rspace(sText.Substring(iStart, iLength), cDelim);
 		}
 
 		private bool IsWordBreak(char c)

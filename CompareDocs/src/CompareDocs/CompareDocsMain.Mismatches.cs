@@ -216,9 +216,9 @@ namespace CompareDocs
 		/// </summary>
 		private int DocPos(ref string sText, int iPos, bool bSymbols)
 		{
-			int iDocPos = iPos - GNO.SpCharCount(ref sText, SPChar, 0, iPos);
+			int iDocPos = iPos - objGen.SpCharCount(ref sText, SPChar, 0, iPos);
 			if (iPos > 0 && iPos + 2 <= sText.Length)
-				iDocPos -= GNO.SpCharCount(ref sText, SPChar, iPos - 1, 3) / 2;
+				iDocPos -= objGen.SpCharCount(ref sText, SPChar, iPos - 1, 3) / 2;
 			if (bSymbols && iSymbolCount != null)
 			{
 				int iShift = 0;
@@ -305,13 +305,13 @@ namespace CompareDocs
 			if (sProcessedLabel.ToLower().EndsWith(".txt"))
 			{
 				if (IgnorePageNumberFooter)
-					GNO.ReplacePageNoFooter(ref sb);
+					objGen.ReplacePageNoFooter(ref sb);
 				else if (IgnorePageNumberHeader)
-					GNO.ReplacePageNoHeader(ref sb);
-				GNO.FilterTxtFileText(ref sb);
+					objGen.ReplacePageNoHeader(ref sb);
+				objGen.FilterTxtFileText(ref sb);
 			}
 			else
-				GNO.FilterHTMLText(ref sb);
+				objGen.FilterHTMLText(ref sb);
 			return sb.Length;
 		}
 

@@ -132,7 +132,7 @@ namespace CompareDocs
 		/// </summary>
 		private string SummaryReport()
 		{
-			int[] iCount = new int[3];
+			int[] iCount = new int[sKindName.Length];
 			foreach (System.Data.DataRow drRow in dtMisMatch.Rows)
 				iCount[Convert.ToInt32(drRow["Type"])]++;
 
@@ -141,7 +141,7 @@ namespace CompareDocs
 			sbReport.Append("Source File    : " + SourceFilePath() + "\r\n");
 			sbReport.Append("Processed File : " + String.Join(", ", ProcessedFilePath) + "\r\n");
 			sbReport.Append("Compared On    : " + dtNow.ToString() + "\r\n\r\n");
-			for (int i = 0; i < 3; i++)
+			for (int i = 0; i < sKindName.Length; i++)
 				sbReport.Append(sKindName[i].PadRight(31) + ": " + iCount[i] + "\r\n");
 			sbReport.Append("Total".PadRight(31) + ": " + dtMisMatch.Rows.Count + "\r\n\r\n");
 			foreach (System.Data.DataRow drRow in dtMisMatch.Rows)

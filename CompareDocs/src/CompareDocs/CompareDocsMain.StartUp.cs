@@ -18,7 +18,7 @@ namespace CompareDocs
 		private void frmMain_Load(object sender, System.EventArgs e)
 		{
 			// The licence check comes first; without a valid record the program closes.
-			if (!GNO.ExpiryDate(ref ProdCategory, ref ProdSrNo))
+			if (!objGen.ExpiryDate(ref ProdCategory, ref ProdSrNo))
 			{
 				this.BeginInvoke(new MethodInvoker(this.Close));
 				return;
@@ -107,7 +107,7 @@ namespace CompareDocs
 			// Same index order as Option.SetColor: 0 data mismatch, 1 missing in processed, 2
 			// missing in source.
 			string[] sColors = { "DataMisMatch", "MissInProcess", "MissInSource" };
-			for (int i = 0; i < 3; i++)
+			for (int i = 0; i < sColors.Length; i++)
 			{
 				XmlElement color = pref["HighlightingColor"][sColors[i]];
 				aArgbColor[i] = Convert.ToInt32(color.InnerText);

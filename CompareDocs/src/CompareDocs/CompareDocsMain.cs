@@ -15,7 +15,7 @@ namespace CompareDocs
 	public partial class CompareDocsMain : Form
 	{
 		Stop StWd;
-		private General GNO = new General();
+		private General objGen = new General();
 		public bool bDocument=false;
 		private bool bStatus=false;
 		public bool SRFile=false;

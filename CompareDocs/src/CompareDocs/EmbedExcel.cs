@@ -125,8 +125,8 @@ namespace CompareDocs
         /// </summary>
         private void GetPosition()
         {
-            General gen = new General();
-            int iEmbedObjCount = gen.CharCount(ref TempOrgText, Convert.ToChar(1));
+            General objGen = new General();
+            int iEmbedObjCount = objGen.CharCount(ref TempOrgText, Convert.ToChar(1));
             int iTempPos = 0;
             // The first search covers Length - 1 chars from 0. Later searches cover the rest from
             // just past the previous hit.
@@ -148,7 +148,7 @@ namespace CompareDocs
         /// </summary>
         private void GetData()
         {
-            General gen = new General();
+            General objGen = new General();
             int iEmbedObjCount = d.InlineShapes.Count;
             // Clears the clipboard first so that a failed copy does not pick up stale data from
             // earlier.
@@ -373,7 +373,7 @@ namespace CompareDocs
                             // Newlines become \x0007 so rows are counted by one separator char.
                             // MarkEmbedData counts rows by \x0007.
                             strToReplace.Replace('\n', '\x0007');       //when duplicat \n found
-                            gen.FilterWordText(ref strToReplace);
+                            objGen.FilterWordText(ref strToReplace);
 
                             ((System.Collections.ArrayList)aEmbedExcel[2]).Add(strToReplace.Length);
                             // A fixed per-object offset, 27 for charts and 25 for sheets, that
