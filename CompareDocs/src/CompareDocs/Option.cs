@@ -1870,202 +1870,202 @@ namespace CompareDocs
 				txtReader.Close();
 
 				//Create Preference node
-				XmlElement element3 = xmlDoc.CreateElement("","Preference","");
+				XmlElement elemPreference = xmlDoc.CreateElement("","Preference","");
 				XmlAttribute Attr = xmlDoc.CreateAttribute("Name");
 				Attr.Value = objMain.CurrentPreference;
-				element3.Attributes.Append(Attr);
+				elemPreference.Attributes.Append(Attr);
 				Attr = xmlDoc.CreateAttribute("Status");
 				Attr.Value = "On";
-				element3.Attributes.Append(Attr);
+				elemPreference.Attributes.Append(Attr);
 
 				//Create General node
-				XmlElement element = xmlDoc.CreateElement("","General","");
-				element3.AppendChild(element);
+				XmlElement elemGeneral = xmlDoc.CreateElement("","General","");
+				elemPreference.AppendChild(elemGeneral);
 				
 				// The name "IngnoreCase" is matched literally by LoadPreferenceSettings; renaming
 				// it here alone loses the setting.
-				XmlElement subelement_2 = xmlDoc.CreateElement("","IngnoreCase","");
-				subelement_2.InnerText = System.Convert.ToString(objMain.IgnoreCase);
-				element.AppendChild(subelement_2);
+				XmlElement elemItem = xmlDoc.CreateElement("","IngnoreCase","");
+				elemItem.InnerText = System.Convert.ToString(objMain.IgnoreCase);
+				elemGeneral.AppendChild(elemItem);
 
-				subelement_2 = xmlDoc.CreateElement("","Skip","");
-				subelement_2.InnerText = objMain.TextToSkip;
+				elemItem = xmlDoc.CreateElement("","Skip","");
+				elemItem.InnerText = objMain.TextToSkip;
 				Attr = xmlDoc.CreateAttribute("Status");
 				Attr.Value = objMain.Skip.ToString();
-				subelement_2.Attributes.Append(Attr);
-				element.AppendChild(subelement_2);
+				elemItem.Attributes.Append(Attr);
+				elemGeneral.AppendChild(elemItem);
 
-				subelement_2 = xmlDoc.CreateElement("","IngnoreDash","");
-				subelement_2.InnerText = System.Convert.ToString(objMain.IgnoreNoOfDashes);
-				element.AppendChild(subelement_2);
+				elemItem = xmlDoc.CreateElement("","IngnoreDash","");
+				elemItem.InnerText = System.Convert.ToString(objMain.IgnoreNoOfDashes);
+				elemGeneral.AppendChild(elemItem);
 
-				subelement_2 = xmlDoc.CreateElement("","IgnoreEmDash","");
-				subelement_2.InnerText = System.Convert.ToString(objMain.IgnoreEmDash);
-				element.AppendChild(subelement_2);
+				elemItem = xmlDoc.CreateElement("","IgnoreEmDash","");
+				elemItem.InnerText = System.Convert.ToString(objMain.IgnoreEmDash);
+				elemGeneral.AppendChild(elemItem);
 		
-				subelement_2 = xmlDoc.CreateElement("","IngnoreUnderScore","");
-				subelement_2.InnerText = System.Convert.ToString(objMain.IgnoreNoOfUnderScore);
-				element.AppendChild(subelement_2);
+				elemItem = xmlDoc.CreateElement("","IngnoreUnderScore","");
+				elemItem.InnerText = System.Convert.ToString(objMain.IgnoreNoOfUnderScore);
+				elemGeneral.AppendChild(elemItem);
 
-				subelement_2 = xmlDoc.CreateElement("","IngnoreDot","");
-				subelement_2.InnerText = System.Convert.ToString(objMain.IgnoreNoOfDotLeader);
-				element.AppendChild(subelement_2);
+				elemItem = xmlDoc.CreateElement("","IngnoreDot","");
+				elemItem.InnerText = System.Convert.ToString(objMain.IgnoreNoOfDotLeader);
+				elemGeneral.AppendChild(elemItem);
 
-				subelement_2 = xmlDoc.CreateElement("","IngnoreEqaulSign","");
-				subelement_2.InnerText = System.Convert.ToString(objMain.IgnoreNoOfEquals);
-				element.AppendChild(subelement_2);
+				elemItem = xmlDoc.CreateElement("","IngnoreEqaulSign","");
+				elemItem.InnerText = System.Convert.ToString(objMain.IgnoreNoOfEquals);
+				elemGeneral.AppendChild(elemItem);
 
-				subelement_2 = xmlDoc.CreateElement("","IngnorePageNumberHeader","");
-				subelement_2.InnerText  = System.Convert.ToString(objMain.IgnorePageNumberHeader);
-				element.AppendChild(subelement_2);
+				elemItem = xmlDoc.CreateElement("","IngnorePageNumberHeader","");
+				elemItem.InnerText  = System.Convert.ToString(objMain.IgnorePageNumberHeader);
+				elemGeneral.AppendChild(elemItem);
 
-				subelement_2 = xmlDoc.CreateElement("","IngnorePageNumberFooter","");
-				subelement_2.InnerText  = System.Convert.ToString(objMain.IgnorePageNumberFooter);
-				element.AppendChild(subelement_2);
+				elemItem = xmlDoc.CreateElement("","IngnorePageNumberFooter","");
+				elemItem.InnerText  = System.Convert.ToString(objMain.IgnorePageNumberFooter);
+				elemGeneral.AppendChild(elemItem);
 
-				XmlElement subelement_3 = xmlDoc.CreateElement("","CompareWordWith","");
-				element.AppendChild(subelement_3);
+				XmlElement elemCompareWordWith = xmlDoc.CreateElement("","CompareWordWith","");
+				elemGeneral.AppendChild(elemCompareWordWith);
 
-				subelement_2 = xmlDoc.CreateElement("","MSWord","");
-				subelement_2.InnerText = System.Convert.ToString(objMain.CompareWithWord);
-				subelement_3.AppendChild(subelement_2);
+				elemItem = xmlDoc.CreateElement("","MSWord","");
+				elemItem.InnerText = System.Convert.ToString(objMain.CompareWithWord);
+				elemCompareWordWith.AppendChild(elemItem);
 
-				subelement_2 = xmlDoc.CreateElement("","HTMLFile","");
-				subelement_2.InnerText = System.Convert.ToString(objMain.CompareWithHTML);
-				subelement_3.AppendChild(subelement_2);
+				elemItem = xmlDoc.CreateElement("","HTMLFile","");
+				elemItem.InnerText = System.Convert.ToString(objMain.CompareWithHTML);
+				elemCompareWordWith.AppendChild(elemItem);
 
-				subelement_2 = xmlDoc.CreateElement("","ASCII","");
-				subelement_2.InnerText = System.Convert.ToString(objMain.CompareWithASCII);
-				subelement_3.AppendChild(subelement_2);
+				elemItem = xmlDoc.CreateElement("","ASCII","");
+				elemItem.InnerText = System.Convert.ToString(objMain.CompareWithASCII);
+				elemCompareWordWith.AppendChild(elemItem);
 
 				//Create Tags node
-				XmlElement subelement_4 = xmlDoc.CreateElement("","Tags","");
-				element3.AppendChild(subelement_4);
+				XmlElement elemSection = xmlDoc.CreateElement("","Tags","");
+				elemPreference.AppendChild(elemSection);
 				ArrayList arrTag = objMain.HTMLTags;
 				foreach (object item in arrTag)
 				{
-					subelement_2 = xmlDoc.CreateElement("","Tag","");
-					subelement_2.InnerText = item.ToString();
-					subelement_4.AppendChild(subelement_2);
+					elemItem = xmlDoc.CreateElement("","Tag","");
+					elemItem.InnerText = item.ToString();
+					elemSection.AppendChild(elemItem);
 				}
 
 				//Create Bullet node
-				subelement_4 = xmlDoc.CreateElement("","Bullets","");
+				elemSection = xmlDoc.CreateElement("","Bullets","");
 				Attr = xmlDoc.CreateAttribute("Status");
 				Attr.Value = objMain.IgnoreBullet.ToString();
-				subelement_4.Attributes.Append(Attr);
+				elemSection.Attributes.Append(Attr);
 				{
 					// All three bullet lists are written whatever the processed file is, so the
 					// list not shown keeps its previous contents.
-					XmlElement subelement_5 = xmlDoc.CreateElement("","WORDBullets","");
+					XmlElement elemList = xmlDoc.CreateElement("","WORDBullets","");
 					arrTag = objMain.WordBullet;
 					foreach (object item in arrTag)
 					{
-						subelement_2 = xmlDoc.CreateElement("","Symbols","");
-						subelement_2.InnerText = item.ToString();
-						subelement_5.AppendChild(subelement_2);
+						elemItem = xmlDoc.CreateElement("","Symbols","");
+						elemItem.InnerText = item.ToString();
+						elemList.AppendChild(elemItem);
 					}
-					subelement_4.AppendChild(subelement_5);
+					elemSection.AppendChild(elemList);
 				}
 				{
-					XmlElement subelement_5 = xmlDoc.CreateElement("","HTMLBullets","");
+					XmlElement elemList = xmlDoc.CreateElement("","HTMLBullets","");
 					arrTag = objMain.HTMLBullet;
 					foreach (object item in arrTag)
 					{
-						subelement_2 = xmlDoc.CreateElement("","Symbols","");
-						subelement_2.InnerText = item.ToString();
-						subelement_5.AppendChild(subelement_2);
+						elemItem = xmlDoc.CreateElement("","Symbols","");
+						elemItem.InnerText = item.ToString();
+						elemList.AppendChild(elemItem);
 					}
-					subelement_4.AppendChild(subelement_5);
+					elemSection.AppendChild(elemList);
 				}
 				{
-					XmlElement subelement_5 = xmlDoc.CreateElement("","ASCIIBullets","");
+					XmlElement elemList = xmlDoc.CreateElement("","ASCIIBullets","");
 					arrTag = objMain.ASCIIBullet;
 					foreach (object item in arrTag)
 					{
-						subelement_2 = xmlDoc.CreateElement("","Symbols","");
-						subelement_2.InnerText = item.ToString();
-						subelement_5.AppendChild(subelement_2);
+						elemItem = xmlDoc.CreateElement("","Symbols","");
+						elemItem.InnerText = item.ToString();
+						elemList.AppendChild(elemItem);
 					}
-					subelement_4.AppendChild(subelement_5);
+					elemSection.AppendChild(elemList);
 				}
-				element3.AppendChild(subelement_4);
+				elemPreference.AppendChild(elemSection);
 
 				//Create Symbols
-				subelement_4 = xmlDoc.CreateElement("","Symbols","");
+				elemSection = xmlDoc.CreateElement("","Symbols","");
 				Attr = xmlDoc.CreateAttribute("Status");
 				Attr.Value = objMain.IgnoreSymbols.ToString();
-				subelement_4.Attributes.Append(Attr);
+				elemSection.Attributes.Append(Attr);
 				{
-					string[,] aryTag = objMain.WordSymbol;
-					for (int j = 0; j < aryTag.Length/2; j++)
+					string[,] arySymbol = objMain.WordSymbol;
+					for (int j = 0; j < arySymbol.Length/2; j++)
 					{
 						XmlElement elemSym = xmlDoc.CreateElement("","Symbol","");
 						Attr = xmlDoc.CreateAttribute("SymbolToBeReplaced");
-						Attr.Value = aryTag[j,0];
+						Attr.Value = arySymbol[j,0];
 						elemSym.Attributes.Append(Attr);
 						Attr = xmlDoc.CreateAttribute("SymbolEquivalent");
-						Attr.Value = aryTag[j,1];
+						Attr.Value = arySymbol[j,1];
 						elemSym.Attributes.Append(Attr);
 
-						subelement_4.AppendChild(elemSym);
+						elemSection.AppendChild(elemSym);
 					}
-					element3.AppendChild(subelement_4);
+					elemPreference.AppendChild(elemSection);
 				}
 
 				//Create HighlightingCOlor node
 				{
-					XmlElement subelement_5 = xmlDoc.CreateElement("","HighlightingColor","");
-					element3.AppendChild(subelement_5);
-					subelement_2 = xmlDoc.CreateElement("","MissInSource","");
-					subelement_2.InnerText = objMain.aArgbColor[2].ToString();
+					XmlElement elemList = xmlDoc.CreateElement("","HighlightingColor","");
+					elemPreference.AppendChild(elemList);
+					elemItem = xmlDoc.CreateElement("","MissInSource","");
+					elemItem.InnerText = objMain.aArgbColor[2].ToString();
 					Attr = xmlDoc.CreateAttribute("ColorIndex");
 					Attr.Value = objMain.aColorIndex[2].ToString();
-					subelement_2.Attributes.Append(Attr);
+					elemItem.Attributes.Append(Attr);
 					Attr = xmlDoc.CreateAttribute("Hex");
 					Attr.Value = objMain.aHex[2].ToString();
-					subelement_2.Attributes.Append(Attr);
-					subelement_5.AppendChild(subelement_2);
-					subelement_2 = xmlDoc.CreateElement("","MissInProcess","");
-					subelement_2.InnerText = objMain.aArgbColor[1].ToString();
+					elemItem.Attributes.Append(Attr);
+					elemList.AppendChild(elemItem);
+					elemItem = xmlDoc.CreateElement("","MissInProcess","");
+					elemItem.InnerText = objMain.aArgbColor[1].ToString();
 					Attr = xmlDoc.CreateAttribute("ColorIndex");
 					Attr.Value = objMain.aColorIndex[1].ToString();
-					subelement_2.Attributes.Append(Attr);
+					elemItem.Attributes.Append(Attr);
 					Attr = xmlDoc.CreateAttribute("Hex");
 					Attr.Value = objMain.aHex[1].ToString();
-					subelement_2.Attributes.Append(Attr);
-					subelement_5.AppendChild(subelement_2);
-					subelement_2 = xmlDoc.CreateElement("","DataMisMatch","");
-					subelement_2.InnerText = objMain.aArgbColor[0].ToString();
+					elemItem.Attributes.Append(Attr);
+					elemList.AppendChild(elemItem);
+					elemItem = xmlDoc.CreateElement("","DataMisMatch","");
+					elemItem.InnerText = objMain.aArgbColor[0].ToString();
 				
 					Attr = xmlDoc.CreateAttribute("ColorIndex");
 					Attr.Value = objMain.aColorIndex[0].ToString();
-					subelement_2.Attributes.Append(Attr);
+					elemItem.Attributes.Append(Attr);
 					Attr = xmlDoc.CreateAttribute("Hex");
 					Attr.Value = objMain.aHex[0].ToString();
-					subelement_2.Attributes.Append(Attr);
-					subelement_5.AppendChild(subelement_2);
+					elemItem.Attributes.Append(Attr);
+					elemList.AppendChild(elemItem);
 
-					XmlElement subelement_7 = xmlDoc.CreateElement("","Mail","");
-					element3.AppendChild(subelement_7);
-					subelement_2 = xmlDoc.CreateElement("","MailServer","");
-					subelement_2.InnerText = objMain.MailServer;
-					subelement_7.AppendChild(subelement_2);
-					subelement_2 = xmlDoc.CreateElement("","AccountName","");
-					subelement_2.InnerText = objMain.AccountName;
-					subelement_7.AppendChild(subelement_2);
-					subelement_2 = xmlDoc.CreateElement("","MailPassword","");
-					subelement_2.InnerText = General.ProtectPassword(objMain.MailPwd);
-					subelement_7.AppendChild(subelement_2);
-					subelement_2 = xmlDoc.CreateElement("","From","");
-					subelement_2.InnerText = objMain.From;
-					subelement_7.AppendChild(subelement_2);
-					subelement_2 = xmlDoc.CreateElement("","Bcc","");
-					subelement_2.InnerText = System.Convert.ToString(objMain.Bcc);
-					subelement_7.AppendChild(subelement_2);
-					subelement_2 = xmlDoc.CreateElement("","Signature","");
-					subelement_2.InnerText = objMain.Signature;
-					subelement_7.AppendChild(subelement_2);
+					XmlElement elemMail = xmlDoc.CreateElement("","Mail","");
+					elemPreference.AppendChild(elemMail);
+					elemItem = xmlDoc.CreateElement("","MailServer","");
+					elemItem.InnerText = objMain.MailServer;
+					elemMail.AppendChild(elemItem);
+					elemItem = xmlDoc.CreateElement("","AccountName","");
+					elemItem.InnerText = objMain.AccountName;
+					elemMail.AppendChild(elemItem);
+					elemItem = xmlDoc.CreateElement("","MailPassword","");
+					elemItem.InnerText = General.ProtectPassword(objMain.MailPwd);
+					elemMail.AppendChild(elemItem);
+					elemItem = xmlDoc.CreateElement("","From","");
+					elemItem.InnerText = objMain.From;
+					elemMail.AppendChild(elemItem);
+					elemItem = xmlDoc.CreateElement("","Bcc","");
+					elemItem.InnerText = System.Convert.ToString(objMain.Bcc);
+					elemMail.AppendChild(elemItem);
+					elemItem = xmlDoc.CreateElement("","Signature","");
+					elemItem.InnerText = objMain.Signature;
+					elemMail.AppendChild(elemItem);
 
 					// Select all the options
 					XmlNodeList nodeOption = xmlDoc.DocumentElement.SelectNodes("//CompareOption");
@@ -2097,7 +2097,7 @@ namespace CompareDocs
 						}
 					}
 					//Append the current preference.
-					nodeOption.Item(0).AppendChild(element3);
+					nodeOption.Item(0).AppendChild(elemPreference);
 
 					//Write the XMl file
 					xmlDoc.Save(strFilePath + "Option.xml");
@@ -3262,7 +3262,7 @@ namespace CompareDocs
 				{
 					foreach (XmlNode tmpChild in childNode.ChildNodes)
 					{
-						switch(tmpChild.Name.ToString())
+						switch(tmpChild.Name)
 						{
 							case "IngnoreCase":
 								if (tmpChild.InnerText == "" || tmpChild.InnerText == null)
@@ -3421,7 +3421,7 @@ namespace CompareDocs
 				{
 					foreach (XmlNode tmpChild in childNode.ChildNodes)
 					{
-						switch(tmpChild.Name.ToString())
+						switch(tmpChild.Name)
 						{
 							case "MSWord":
 								// An empty compare-with value defaults to ticked, matching Reset
@@ -3578,7 +3578,7 @@ namespace CompareDocs
 				{
 					foreach (XmlNode tmpChild in childNode.ChildNodes)
 					{
-						switch(tmpChild.Name.ToString())
+						switch(tmpChild.Name)
 						{
 							case "MissInSource":
 								if (tmpChild.InnerText == "" || tmpChild.InnerText == null)
@@ -3620,7 +3620,7 @@ namespace CompareDocs
 				{
 					foreach (XmlNode tmpChild in childNode.ChildNodes)
 					{
-						switch(tmpChild.Name.ToString())
+						switch(tmpChild.Name)
 						{
 							case "MailServer":
 								if (tmpChild.InnerText == "" || tmpChild.InnerText == null)
