@@ -219,11 +219,11 @@ namespace BravoVo
       // GetKeyState sets the high-order bit while the key is held down and the low-order bit while
       // it is toggled on, so only bit 0 is kept. For example, a held and toggled key returns -127
       // (0xFF81), and -127 & 1 = 1.
-      int capsKey=GetKeyState((int)m_KeyToCheck);
+      int keyStatus=GetKeyState((int)m_KeyToCheck);
       // Clear all but the first bit.
-      capsKey&=1;
+      keyStatus&=1;
       // 1 shows when the Special key is toggled and 0 when not toggled.
-      if (capsKey==1)
+      if (keyStatus==1)
         return true;
       else
         return false;
@@ -238,7 +238,7 @@ namespace BravoVo
         m_Timer.Dispose();
       base.Dispose(disposing);
     }
-  } // END class keyState
+  } // END class KeyState
 
   public delegate void KeyChangedEventHandler(object sender, KeyChangedEventArgs e);
 }

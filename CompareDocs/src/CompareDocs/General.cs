@@ -234,7 +234,7 @@ namespace CompareDocs
                             {
                                 for (int kk = 0; kk < Inchar.Length; kk++)
                                 {
-                                    if (Inchar[kk].ToString().Trim() == Str1.Substring(i - 1, 1))
+                                    if (Inchar[kk].Trim() == Str1.Substring(i - 1, 1))
                                     {
                                         intMW += 1;
                                         break;
@@ -484,7 +484,7 @@ namespace CompareDocs
             int Tot = 0;
             // Each occurrence of a two-character Inchar becomes one space, so the length drops by
             // exactly one per match.
-            Tot = Instr.Replace(Inchar.ToString(), " ").Length;
+            Tot = Instr.Replace(Inchar, " ").Length;
             return InstrLen - Tot;
         }
 
