@@ -184,15 +184,15 @@ namespace CompareDocs
                     // placeholder entries.
                     if (sEmbedType == "Excel.Sheet.8" || sEmbedType == "Excel.Chart.8" || sEmbedType=="Excel.Sheet.5" )
                     {
-                        string sAsk="";
+                        string sSourceName="";
                         try
                         {
-                            sAsk = d.InlineShapes.Item(iEmbedNo).LinkFormat.SourceName.ToString();
+                            sSourceName = d.InlineShapes.Item(iEmbedNo).LinkFormat.SourceName.ToString();
                         }
                         catch { }
                         // A non-empty SourceName means a linked object rather than an embedded
                         // one, which is not read.
-                        if (sAsk == "")
+                        if (sSourceName == "")
                         {
                             iLastIndex = iEmbedNo;
                             Excel.Application ExcelApp;
@@ -269,40 +269,36 @@ namespace CompareDocs
                                     // The range is copied twice with an empty busy loop between
                                     // the copies. The second copy is the one left on the
                                     // clipboard.
-                                    object t3=ExcelApp.ActiveWindow.VisibleRange.Copy(missing);
-                                    t3.ToString();
-                                    for (int iTemp1 = 1; iTemp1 < 1000000; iTemp1++)
+                                    object oFirstCopy=ExcelApp.ActiveWindow.VisibleRange.Copy(missing);
+                                    oFirstCopy.ToString();
+                                    for (int iWait = 1; iWait < 1000000; iWait++)
                                     {
                                     }
-                                    object t1 = ExcelApp.ActiveWindow.VisibleRange.Copy(missing);
-                                    t1.ToString();
+                                    object oCopy = ExcelApp.ActiveWindow.VisibleRange.Copy(missing);
+                                    oCopy.ToString();
                                 }
                                 catch
                                 {
                                     MessageBox.Show("Cannot read the data from Embedded Object.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 }
-                                System.Windows.Forms.IDataObject iData = new System.Windows.Forms.DataObject();
-                                iData = Clipboard.GetDataObject();
+                                System.Windows.Forms.IDataObject iData = Clipboard.GetDataObject();
 
                                 // The paste into Word happens only when RTF is present. Otherwise
                                 // the plain text copied from Excel is read directly below.
-                                bool bAsk = iData.GetDataPresent(DataFormats.Rtf);
+                                bool bRtf = iData.GetDataPresent(DataFormats.Rtf);
 
-                                if (bAsk)
+                                if (bRtf)
                                 {
                                     try
                                     {
                                         object missing = System.Type.Missing;
-                                        object value2 = (Word.WdPasteDataType.wdPasteRTF);
+                                        object oDataType = (Word.WdPasteDataType.wdPasteRTF);
                                         ((Word._Document)dForEmbedExcel).Activate();
                                         ((Word._Document)dForEmbedExcel).Select();
-                                        string mtext = ((Word._Document)dForEmbedExcel).Content.Text;
                                         ((Word._Application)dForEmbedExcel.Application).Selection.Paste();
 
-                                        string m2text = ((Word._Document)dForEmbedExcel).Content.Text;
-
                                         ((Word._Document)dForEmbedExcel).Select();
-                                        ((Word._Application)dForEmbedExcel.Application).Selection.PasteSpecial(ref missing, ref missing, ref missing, ref missing, ref value2, ref missing, ref missing);
+                                        ((Word._Application)dForEmbedExcel.Application).Selection.PasteSpecial(ref missing, ref missing, ref missing, ref missing, ref oDataType, ref missing, ref missing);
                                     }
                                     catch
                                     {
@@ -313,8 +309,8 @@ namespace CompareDocs
                                             ofrmMain.axWebBrowser2.DoVerb(-4);
                                             object missing = System.Type.Missing;
                                             ((Word._Document)dForEmbedExcel).Select();
-                                            object value2 = (Word.WdPasteDataType.wdPasteRTF);
-                                            ((Word._Application)dForEmbedExcel.Application).Selection.PasteSpecial(ref missing, ref missing, ref missing, ref missing, ref value2, ref missing, ref missing);
+                                            object oDataType = (Word.WdPasteDataType.wdPasteRTF);
+                                            ((Word._Application)dForEmbedExcel.Application).Selection.PasteSpecial(ref missing, ref missing, ref missing, ref missing, ref oDataType, ref missing, ref missing);
                                         }
                                         catch
                                         {
@@ -644,15 +640,15 @@ namespace CompareDocs
         }
 
         /// <summary>
-        /// Highlights iLenToHighLight chars from start1 in doc. Errors are swallowed, so bad ranges
+        /// Highlights iLenToHighLight chars from iStart in doc. Errors are swallowed, so bad ranges
         /// leave no highlight.
         /// </summary>
-        private void MarkSimpleText(int start1, int iLenToHighLight, Word.Document doc, Word.WdColorIndex ColorIndex)
+        private void MarkSimpleText(int iStart, int iLenToHighLight, Word.Document doc, Word.WdColorIndex ColorIndex)
         {
             object range_start;
             object range_end;
-            range_start = start1;
-            range_end = iLenToHighLight + start1;
+            range_start = iStart;
+            range_end = iLenToHighLight + iStart;
             try
             {
                 doc.Range(ref range_start, ref range_end).FormattedText.HighlightColorIndex = ColorIndex;
@@ -791,7 +787,7 @@ namespace CompareDocs
             int li;
             int icc;
             int iCharCount;
-            int iCharCount1;
+            int iTabsBefore;
             int iFirstRow;
             int iCharCode;
             char cFirstColumn = 'A';
@@ -836,7 +832,7 @@ namespace CompareDocs
             }
             // The number of tabs since the last row separator gives the column offset within the
             // row.
-            iCharCount1 = objGen.CharCount(ref newdata, '\x0009');
+            iTabsBefore = objGen.CharCount(ref newdata, '\x0009');
             try
             {
                 iCharCode = ((System.Collections.ArrayList)aEmbedExcel[4])[EmbedNo].ToString().LastIndexOf('$');
@@ -869,7 +865,7 @@ namespace CompareDocs
             CharCodeOfCellCode = 'A';
             // Column letter = 'A' + tabs before the start + (first visible column - 'A'). Example:
             // 2 tabs with a first column of C gives E. Columns past Z are not produced correctly.
-            CharCodeOfCellCode = (char)(CharCodeOfCellCode + iCharCount1);
+            CharCodeOfCellCode = (char)(CharCodeOfCellCode + iTabsBefore);
             CharCodeOfCellCode = (char)(CharCodeOfCellCode + (cFirstColumn - 'A'));
             try
             {
