@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Security;
 using System.Drawing.Drawing2D;
 using System.Xml;
+using Word = Microsoft.Office.Interop.Word;
 
 
 namespace CompareDocs
@@ -2302,49 +2303,49 @@ namespace CompareDocs
 				switch(iColor)
 				{
 					case -16711936:
-						objMain.aColorIndex[iIndex] = 4;
+						objMain.aColorIndex[iIndex] = (int)Word.WdColorIndex.wdBrightGreen;
 						break;
 					case -16711681:
-						objMain.aColorIndex[iIndex] = 3;
+						objMain.aColorIndex[iIndex] = (int)Word.WdColorIndex.wdTurquoise;
 						break;
 					case -65281:
-						objMain.aColorIndex[iIndex] = 5;
+						objMain.aColorIndex[iIndex] = (int)Word.WdColorIndex.wdPink;
 						break;
 					case -16776961:
-						objMain.aColorIndex[iIndex] = 2;
+						objMain.aColorIndex[iIndex] = (int)Word.WdColorIndex.wdBlue;
 						break;
 					case -65536:
-						objMain.aColorIndex[iIndex] = 6;
+						objMain.aColorIndex[iIndex] = (int)Word.WdColorIndex.wdRed;
 						break;
 					case -16777088:
-						objMain.aColorIndex[iIndex] = 9;
+						objMain.aColorIndex[iIndex] = (int)Word.WdColorIndex.wdDarkBlue;
 						break;
 					case -16744320:
-						objMain.aColorIndex[iIndex] = 10;
+						objMain.aColorIndex[iIndex] = (int)Word.WdColorIndex.wdTeal;
 						break;
 					case -16744448:
-						objMain.aColorIndex[iIndex] = 11;
+						objMain.aColorIndex[iIndex] = (int)Word.WdColorIndex.wdGreen;
 						break;
 					case -16777216:
-						objMain.aColorIndex[iIndex] = 1;
+						objMain.aColorIndex[iIndex] = (int)Word.WdColorIndex.wdBlack;
 						break;
 					case -8355840:
-						objMain.aColorIndex[iIndex] = 14;
+						objMain.aColorIndex[iIndex] = (int)Word.WdColorIndex.wdDarkYellow;
 						break;
 					case -8355712:
-						objMain.aColorIndex[iIndex] = 15;
+						objMain.aColorIndex[iIndex] = (int)Word.WdColorIndex.wdGray50;
 						break;
 					case -8388480:
-						objMain.aColorIndex[iIndex] = 12;
+						objMain.aColorIndex[iIndex] = (int)Word.WdColorIndex.wdViolet;
 						break;
 					case -8388608:
-						objMain.aColorIndex[iIndex] = 13;
+						objMain.aColorIndex[iIndex] = (int)Word.WdColorIndex.wdDarkRed;
 						break;
 					case -4144960:
-						objMain.aColorIndex[iIndex] = 16;
+						objMain.aColorIndex[iIndex] = (int)Word.WdColorIndex.wdGray25;
 						break;
 					case -256:
-						objMain.aColorIndex[iIndex] = 7;
+						objMain.aColorIndex[iIndex] = (int)Word.WdColorIndex.wdYellow;
 						break;	
 				}
 			}
