@@ -347,50 +347,50 @@ namespace CompareDocs
 
             switch (iIndex)
             {
-                case 7:
+                case (int)Word.WdColorIndex.wdYellow:
                     // For example, Word 7 becomes Excel 6, which is shown as Yellow.
                     iExcelTransformValue = 6;
                     break;
-                case 4:
+                case (int)Word.WdColorIndex.wdBrightGreen:
                     iExcelTransformValue = 4;
                     break;
-                case 3:
+                case (int)Word.WdColorIndex.wdTurquoise:
                     iExcelTransformValue = 8;
                     break;
-                case 5:
+                case (int)Word.WdColorIndex.wdPink:
                     iExcelTransformValue = 7;
                     break;
-                case 2:
+                case (int)Word.WdColorIndex.wdBlue:
                     iExcelTransformValue = 5;
                     break;
-                case 6:
+                case (int)Word.WdColorIndex.wdRed:
                     iExcelTransformValue = 3;
                     break;
-                case 9:
+                case (int)Word.WdColorIndex.wdDarkBlue:
                     iExcelTransformValue = 11;
                     break;
-                case 10:
+                case (int)Word.WdColorIndex.wdTeal:
                     iExcelTransformValue = 14;
                     break;
-                case 11:
+                case (int)Word.WdColorIndex.wdGreen:
                     iExcelTransformValue = 10;
                     break;
-                case 12:
+                case (int)Word.WdColorIndex.wdViolet:
                     iExcelTransformValue = 13;
                     break;
-                case 13:
+                case (int)Word.WdColorIndex.wdDarkRed:
                     iExcelTransformValue = 9;
                     break;
-                case 14:
+                case (int)Word.WdColorIndex.wdDarkYellow:
                     iExcelTransformValue = 12;
                     break;
-                case 15:
+                case (int)Word.WdColorIndex.wdGray50:
                     iExcelTransformValue = 16;
                     break;
-                case 16:
+                case (int)Word.WdColorIndex.wdGray25:
                     iExcelTransformValue = 15;
                     break;
-                case 1:
+                case (int)Word.WdColorIndex.wdBlack:
                     iExcelTransformValue = 1;
                     break;
             }
