@@ -528,16 +528,13 @@ namespace CompareDocs
 						this.ofrmMain.sProcessedLabel =null;
 						this.ofrmMain.lblprocessedFile.Text ="     Processed File:";
 			
-						object oBlank;
-						oBlank ="about:blank";
-						object oEmpty;
-						oEmpty =null;
+						object oBlank ="about:blank";
 						this.ofrmMain.axWebBrowser1.Dispose();
 						this.ofrmMain.InitAxWebBrowser();
-						this.ofrmMain.axWebBrowser1.Navigate2(ref oBlank,ref oEmpty,ref oEmpty,ref oEmpty,ref oEmpty);
+						this.ofrmMain.axWebBrowser1.Navigate2(ref oBlank,ref oNull,ref oNull,ref oNull,ref oNull);
 						this.ofrmMain.browProcessed.Dispose();
 						this.ofrmMain.InitBrowProcessed();
-						this.ofrmMain.browProcessed.Navigate2(ref oBlank,ref oEmpty,ref oEmpty,ref oEmpty,ref oEmpty);
+						this.ofrmMain.browProcessed.Navigate2(ref oBlank,ref oNull,ref oNull,ref oNull,ref oNull);
 						System.Windows.Forms.MessageBox.Show("Opening of document '" + this.txtFilePath.Text + "' failed",
 							"Error",MessageBoxButtons.OK,MessageBoxIcon.Error);
 						this.ofrmMain.ActivateControls(false);
