@@ -3246,7 +3246,7 @@ namespace CompareDocs
 				strFilePath = strFilePath.Substring(0, strFilePath.LastIndexOf(@"\"))+@"\Temp\";
 				// The name goes into the queries below as an XPath string literal. XPath has no
 				// escape character, so concat() joins the parts around any apostrophe.
-				string sPreferenceName = "concat('" + Preference.Replace("'", "',\"'\",'") + "','')";
+				string sNameLiteral = "concat('" + Preference.Replace("'", "',\"'\",'") + "','')";
 
 				//Read the XML document
 				XmlTextReader txtReader = new XmlTextReader(strFilePath + "Option.xml");
@@ -3257,7 +3257,7 @@ namespace CompareDocs
 
 				// General PREFERENCE EXISTING OPTIONS :
 				XmlNodeList nodeOption;
-				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+ sPreferenceName +"]/General");
+				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+ sNameLiteral +"]/General");
 				XmlNode childNode;
 				childNode = nodeOption.Item(0);
 				{
@@ -3417,7 +3417,7 @@ namespace CompareDocs
 					chkIgnorePageNo.Checked = false;
 				}
 
-				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+sPreferenceName+"]/General/CompareWordWith");
+				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+sNameLiteral+"]/General/CompareWordWith");
 				childNode = nodeOption.Item(0);
 				{
 					foreach (XmlNode tmpChild in childNode.ChildNodes)
@@ -3461,7 +3461,7 @@ namespace CompareDocs
 				}
 
 				// Tags PREFERENCE EXISTING OPTIONS :
-				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+ sPreferenceName +"]/Tags");
+				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+ sNameLiteral +"]/Tags");
 				childNode = nodeOption.Item(0);
 				this.lstHtmlTags.Items.Clear();
 				foreach (XmlNode tmpChild in childNode.ChildNodes)
@@ -3470,7 +3470,7 @@ namespace CompareDocs
 				}
 
 				// Bullets PREFERENCE EXISTING OPTIONS :
-				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+ sPreferenceName +"]/Bullets");
+				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+ sNameLiteral +"]/Bullets");
 				childNode = nodeOption.Item(0);
 				try
 				{
@@ -3490,7 +3490,7 @@ namespace CompareDocs
 
 				try
 				{
-					nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+sPreferenceName+"]/Bullets/WORDBullets");
+					nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+sNameLiteral+"]/Bullets/WORDBullets");
 					childNode = nodeOption.Item(0);
 					this.lstWordBullet.Items.Clear();
 					foreach (XmlNode tmpChild in childNode.ChildNodes)
@@ -3508,7 +3508,7 @@ namespace CompareDocs
 				{
 					try
 					{
-						nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+sPreferenceName+"]/Bullets/HTMLBullets");
+						nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+sNameLiteral+"]/Bullets/HTMLBullets");
 						childNode = nodeOption.Item(0);
 						this.lstProcessBullet.Items.Clear();
 						foreach (XmlNode tmpChild in childNode.ChildNodes)
@@ -3524,7 +3524,7 @@ namespace CompareDocs
 				{
 					try
 					{
-						nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+sPreferenceName+"]/Bullets/ASCIIBullets");
+						nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+sNameLiteral+"]/Bullets/ASCIIBullets");
 						childNode = nodeOption.Item(0);
 						this.lstProcessBullet.Items.Clear();
 						foreach (XmlNode tmpChild in childNode.ChildNodes)
@@ -3538,7 +3538,7 @@ namespace CompareDocs
 				}
 				
 				//SYMBOLS 
-				nodeOption = xmlDoc.DocumentElement.SelectNodes("//CompareOption/Preference[./@Name="+ sPreferenceName +"]/Symbols");
+				nodeOption = xmlDoc.DocumentElement.SelectNodes("//CompareOption/Preference[./@Name="+ sNameLiteral +"]/Symbols");
 				childNode = nodeOption.Item(0);
 				try
 				{
@@ -3574,7 +3574,7 @@ namespace CompareDocs
 				}
 
 				//HIGHLIGHT
-				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+sPreferenceName+"]/HighlightingColor");
+				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+sNameLiteral+"]/HighlightingColor");
 				childNode = nodeOption.Item(0);
 				{
 					foreach (XmlNode tmpChild in childNode.ChildNodes)
@@ -3616,7 +3616,7 @@ namespace CompareDocs
 				}
 
 				//MAIL
-				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+sPreferenceName+"]/Mail");
+				nodeOption = xmlDoc.DocumentElement.SelectNodes("//Preference[./@Name="+sNameLiteral+"]/Mail");
 				childNode = nodeOption.Item(0);
 				{
 					foreach (XmlNode tmpChild in childNode.ChildNodes)
