@@ -603,16 +603,8 @@ namespace CompareDocs
                     if (newPos1 + iLength < iEmbedEnd && newPos1 + iLength > iEmbedStart)
                     {
 
-                        if (((System.Collections.ArrayList)aEmbedExcel[7])[EmbedSeg].ToString() == "EC")
-                        {
-                            iPadding = (int)((System.Collections.ArrayList)aEmbedExcel[9])[EmbedSeg];
-                            iLength = iEmbedStart - (newPos1 + iPadding);
-                        }
-                        else
-                        {
-                            iPadding = (int)((System.Collections.ArrayList)aEmbedExcel[9])[EmbedSeg];
-                            iLength = iEmbedStart - (newPos1 + iPadding);
-                        }
+                        iPadding = (int)((System.Collections.ArrayList)aEmbedExcel[9])[EmbedSeg];
+                        iLength = iEmbedStart - (newPos1 + iPadding);
                         int iCharCount = 0;
                         // Removes the lengths of all earlier objects' text to turn the compare
                         // position into a document position.
